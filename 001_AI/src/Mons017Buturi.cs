@@ -1,0 +1,75 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Flying physical type that uses the step path after attacks.
+/// </summary>
+public class Mons017Buturi : NGDuelUnit
+{
+
+    public Mons017Buturi()
+    {
+    }
+    
+    public override IEnumerator Initialize(unitInfomation ui)
+    {
+        fillDuleTime();
+
+        // Set before base init so that base code sees this path name.
+        mCriticalPathName = "path_after_attack_enemy_step";
+
+        IEnumerator baseInit = base.Initialize(ui);
+        while (baseInit.MoveNext())
+        {
+            yield return baseInit.Current;
+        }
+    }
+
+    /// <summary>
+    /// Flies to the target instead of running; returns what flyToAttack returns.
+    /// </summary>
+    protected override float moveToAttack(GameObject target)
+    {
+        return flyToAttack(target);
+    }
+    
+    private void fillDuleTime()
+    {
+        mDuelTime = new DuelTime();
+
+        mMyReach = 1.0f;
+
+        // Run speed 6, with ease-in.
+        mDuelTime.runSpeed = 6f;
+        mDuelTime.runEaseType = "easeInQuad";
+        
+        mDuelTime.attackBeginOffsetTime = 0.3f;
+        
+        mDuelTime.attack1ForwardDistance = 1.0f;
+        mDuelTime.attack1ForwardSpeed = 2.0f;
+        mDuelTime.attack1ForwardEaseType = "linear";
+        mDuelTime.attack1ForwardKnockBack = 1.0f;
+        
+        mDuelTime.attack1MoveStartTime = 0.3f;
+        mDuelTime.attack1MoveEndTime = 1.3f;
+        
+        
+        mDuelTime.attack2ForwardDistance = 1.5f;
+        mDuelTime.attack2ForwardSpeed = 2.0f;
+        mDuelTime.attack2ForwardEaseType = "linear";
+        mDuelTime.attack2ForwardKnockBack = 1.0f;
+        
+        mDuelTime.attack2MoveStartTime = 0.3f;
+        mDuelTime.attack2MoveEndTime = 1.3f;
+        
+        
+        mDuelTime.attackSForwardDistance = 2.0f;
+        mDuelTime.attackSForwardSpeed = 2.0f;
+        mDuelTime.attackSForwardEaseType = "easeOutQuad";
+        mDuelTime.attackSForwardKnockBack = 1.0f;
+        
+        mDuelTime.attackSMoveStartTime = 0.3f;
+        mDuelTime.attackSMoveEndTime = 1.3f;
+    }
+
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Same members as Story0092MenuBase; changes to one do not carry over to the other.
+/// </summary>
+public class Story00922MenuBase : NGMenuBase
+{
+    [SerializeField]
+    protected UILabel TxtTitle;
+
+    public virtual void Foreground()
+    {
+        Debug.Log("click default event Foreground");
+    }
+    public virtual void IbtnBack()
+    {
+        Debug.Log("click default event IbtnBack");
+    }
+    public virtual void IbtnChapter05()
+    {
+        Debug.Log("click default event IbtnChapter05");
+    }
+    public virtual void VScrollBar()
+    {
+        Debug.Log("click default event VScrollBar");
+    }
+}

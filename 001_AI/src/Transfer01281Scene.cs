@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty scene; all behaviour comes from NGSceneBase.
+/// </summary>
+public class Transfer01281Scene : NGSceneBase
+{
+
+}
