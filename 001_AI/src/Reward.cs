@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 
+namespace GameCore {
 [Serializable]
 public class Reward {
 	/// <summary>
@@ -28,4 +29,5 @@ public class Reward {
 	public int Quantity {
 		get{ return quantity;}
 	}
+}
 }

@@ -1,0 +1,121 @@
+// The host's part of the engine stand-in: starts the game, loads scenes, presses buttons and shows
+// the screen as text, as Unity and a player would.
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+public static class Host
+{
+    /// <summary>A new run: the game's start, to its end.</summary>
+    public static void Start()
+    {
+        Engine.Reset();
+        GameStart.Boot();
+        Engine.RunUntil(() => GameStart.isStarted);
+    }
+
+    /// <summary>Changes to the scene, a scene name or a debug screen's class name, and settles.</summary>
+    public static void Open(string scene)
+    {
+        Singleton<NGSceneManager>.GetInstance().changeScene(scene);
+        Settle();
+    }
+
+    /// <summary>
+    /// "text=..." types into the next IMGUI text field; any other name presses the NGUI button of
+    /// that name, else calls the scene's handler of that name as a button would, else clicks the
+    /// IMGUI button with that text. Then settles.
+    /// </summary>
+    public static void Press(string action)
+    {
+        if (action.StartsWith("text="))
+        {
+            GUI.Type(action.Substring(5));
+        }
+        else if (!PressButton(action) && !CallHandler(action))
+        {
+            GUI.Click(action);
+        }
+        Settle();
+    }
+
+    /// <summary>Runs frames until the scene is up and queued input is taken, then a little more.</summary>
+    public static void Settle(int frames = 60)
+    {
+        Engine.RunUntil(() => Singleton<NGSceneManager>.GetInstance().isSceneInitialized && GUI.Pending == 0);
+        Engine.Run(frames);
+    }
+
+    private static bool PressButton(string name)
+    {
+        var button = Object.FindObjectsOfType<UIButton>().FirstOrDefault(b => b.name == name && b.isEnabled && b.onClick.Count > 0);
+        if (button == null)
+        {
+            return false;
+        }
+        EventDelegate.Execute(button.onClick);
+        return true;
+    }
+
+    private static bool CallHandler(string name)
+    {
+        var scene = Singleton<NGSceneManager>.GetInstance().sceneObject;
+        var behaviours = scene == null ? new MonoBehaviour[0] : scene.GetComponentsInChildren<MonoBehaviour>(false);
+        foreach (var b in behaviours.Concat(Object.FindObjectsOfType<MonoBehaviour>()))
+        {
+            var method = b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+            if (method == null)
+            {
+                continue;
+            }
+            var result = method.Invoke(b, null);
+            if (result is IEnumerator)
+            {
+                b.StartCoroutine((IEnumerator)result);
+            }
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The screen as text: the active objects as a tree, each label with its text, then the IMGUI
+    /// controls of the last frame.
+    /// </summary>
+    public static string Screen()
+    {
+        var text = new StringBuilder();
+        text.AppendLine("== scene " + Singleton<NGSceneManager>.GetInstance().sceneName + " ==");
+        foreach (var root in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
+        {
+            Tree(root, 0, text);
+        }
+        if (GUI.Drawn.Count > 0)
+        {
+            text.AppendLine("-- IMGUI --");
+            GUI.Drawn.ForEach(line => text.AppendLine(line));
+        }
+        return text.ToString();
+    }
+
+    private static void Tree(Transform t, int depth, StringBuilder text)
+    {
+        if (!t.gameObject.activeSelf)
+        {
+            return;
+        }
+        var label = t.GetComponent<UILabel>();
+        text.Append(' ', depth * 2).Append(t.name);
+        if (label != null)
+        {
+            text.Append(": \"").Append(label.text.Replace("\n", "\\n")).Append('"');
+        }
+        text.AppendLine();
+        foreach (Transform child in t)
+        {
+            Tree(child, depth + 1, text);
+        }
+    }
+}
