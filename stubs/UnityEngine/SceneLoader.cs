@@ -27,10 +27,29 @@ namespace UnityEngine
             return Build(sceneName, types);
         }
 
-        /// <summary>
-        /// A blank object named after its asset with the given scripts, their fields filled, woken.
-        /// </summary>
+        /// <summary>A blank object named after its asset with the given scripts, their fields filled, woken.</summary>
         public static GameObject Build(string name, params Type[] types)
+        {
+            var go = Make(name, types);
+            go.Awaken();
+            return go;
+        }
+
+        /// <summary>
+        /// A prefab asset, made as Build does but kept out of the scene: nothing runs on it and Find
+        /// does not see it; Instantiate makes live copies of it.
+        /// </summary>
+        public static GameObject BuildAsset(string name, params Type[] types)
+        {
+            var go = Make(name, types);
+            foreach (var t in go.GetComponentsInChildren<Transform>())
+            {
+                GameObject.live.Remove(t.gameObject);
+            }
+            return go;
+        }
+
+        private static GameObject Make(string name, Type[] types)
         {
             var go = new GameObject(name);
             var components = types.Select(go.AttachComponent).ToArray();
@@ -38,7 +57,6 @@ namespace UnityEngine
             {
                 Wire(c, 0);
             }
-            go.Awaken();
             return go;
         }
 
