@@ -37,6 +37,12 @@ namespace UnityEngine
     {
     }
 
+    public static class GUIUtility
+    {
+        /// <summary>The device's clipboard text.</summary>
+        public static string systemCopyBuffer { get; set; } = string.Empty;
+    }
+
     public static class GUI
     {
         private static readonly Queue<KeyValuePair<bool, string>> input = new Queue<KeyValuePair<bool, string>>();
