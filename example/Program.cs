@@ -1,4 +1,4 @@
-// dotnet run --project example -- [scene] [button | text=... ...]
+// dotnet run --project example -- [scene] [button | text=... ...]   or   -- payment (PaymentExample)
 // Starts the game, changes to the scene named (a scene name, or a debug screen's class name), shows
 // the screen, then for each further argument presses that button or types that text and shows it
 // again.
@@ -9,6 +9,11 @@ public static class Program
     public static void Main(string[] args)
     {
         Host.Start();
+        if (args.Length > 0 && args[0] == "payment")
+        {
+            PaymentExample.Run();
+            return;
+        }
         if (args.Length > 0)
         {
             Host.Open(args[0]);
