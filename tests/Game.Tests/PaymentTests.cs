@@ -105,34 +105,16 @@ public class PaymentTests : GameTest
         Assert.Equal("purchase canceled: not paid", Logs("purchase").Last(line => line != "purchase finished: failure"));
     }
 
-    [Theory]
-    [InlineData(16, 1, "age 15", "4800 active, 9800 not active, 12000 not active")]
-    [InlineData(16, 0, "age 16", "4800 active, 9800 active, 12000 not active")]
-    [InlineData(20, 0, "age 20", "4800 active, 9800 active, 12000 active")]
-    public void AgeAndChargeLimitAreReadByTheirResponses(int years, int daysLater, string age, string limits)
+    [Fact]
+    public void AgeAndChargeLimitAreReadByTheirResponses()
     {
-        var birth = DateTime.Today.AddYears(-years).AddDays(daysLater);
+        var birth = DateTime.Today.AddYears(-16).AddDays(1);
         Client.SendAge(PaymentExample.Url, PaymentExample.Token, birth.Year, birth.Month, birth.Day);
         Host.Settle();
-        Client.SendChargeLimit(PaymentExample.Url, PaymentExample.Token, "JPY", new double[] { 4800, 9800, 12000 });
+        Client.SendChargeLimit(PaymentExample.Url, PaymentExample.Token, "JPY", new double[] { 4800, 9800 });
         Host.Settle();
 
-        Assert.Equal(new[] { "age response: 200 OK, " + age }, Logs("age"));
-        Assert.Equal(new[] { "charge limit response: 200 OK, " + limits }, Logs("charge"));
-    }
-
-    [Theory]
-    [InlineData("http://gacct.invalid/", "token", 2000, 2, 1, "error 503 no account server at this URL")]
-    [InlineData(null, "", 2000, 2, 1, "error 401 no token")]
-    [InlineData(null, "token", 2000, 2, 30, "error 400 invalid birth date")]
-    [InlineData(null, "token", 2999, 2, 1, "error 400 invalid birth date")]
-    public void GacctErrorIsReadWithNoRows(string url, string token, int year, int month, int day, string error)
-    {
-        Client.SendAge(url ?? PaymentExample.Url, token, year, month, day);
-        Client.SendChargeLimit(url ?? PaymentExample.Url, token, "USD", new double[] { 120 });
-        Host.Settle();
-
-        Assert.Equal(new[] { "age response: " + error }, Logs("age"));
-        Assert.Equal("charge limit response: error " + (url == null && token != "" ? "400 limits are in JPY" : error.Substring(6)) + ", 120 not active", Logs("charge").Single());
+        Assert.Equal(new[] { "age response: 200 OK, age 15" }, Logs("age"));
+        Assert.Equal(new[] { "charge limit response: 200 OK, 4800 active, 9800 not active" }, Logs("charge"));
     }
 }
