@@ -43,6 +43,12 @@ public class CalculatorTests : GameTest
         Assert.Equal(value, calc.Eval(vars));
     }
 
+    [Fact]
+    public void TreeWithVariablesShowsTheirValues()
+    {
+        Assert.Equal("(>= (* (+ one=1 2) two=2) skill.1=1)", new Calculator("(one + 2) * two >= skill.1").Show(vars));
+    }
+
     [Theory]
     [InlineData("")]
     [InlineData("1 +")]

@@ -65,18 +65,31 @@ namespace GameCore
 		/// </summary>
 		public string Show()
 		{
-			return cond != null ? Show( cond.Operand, cond.Left, cond.Right ) : Show( tree );
+			return Show( text => text );
 		}
 
-		private static string Show( INode node )
+		/// <summary>
+		/// The tree with each variable's value beside its name: "(+ one=1 2)".
+		/// </summary>
+		public string Show( Dictionary<string, float> vars )
+		{
+			return Show( text => vars.ContainsKey( text ) ? text + "=" + vars[ text ] : text );
+		}
+
+		private string Show( Func<string, string> leaf )
+		{
+			return cond != null ? Show( cond.Operand, cond.Left, cond.Right, leaf ) : Show( tree, leaf );
+		}
+
+		private static string Show( INode node, Func<string, string> leaf )
 		{
 			var t = node as Tree;
-			return t == null ? ( (Node)node ).Text : Show( t.Operand, t.Left, t.Right );
+			return t == null ? leaf( ( (Node)node ).Text ) : Show( t.Operand, t.Left, t.Right, leaf );
 		}
 
-		private static string Show( string operand, INode left, INode right )
+		private static string Show( string operand, INode left, INode right, Func<string, string> leaf )
 		{
-			return "(" + operand + " " + Show( left ) + " " + Show( right ) + ")";
+			return "(" + operand + " " + Show( left, leaf ) + " " + Show( right, leaf ) + ")";
 		}
 
 		private string Peek()
