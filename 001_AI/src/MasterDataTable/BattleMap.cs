@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace MasterDataTable
+{
+	/// <summary>A battle map of width x height panels; BattleMapLandform gives each panel's landform.</summary>
+	[Serializable]
+	public class BattleMap
+	{
+		public int ID;
+		public string name;
+		public int width;
+		public int height;
+
+		public static BattleMap Parse(List<object> row)
+		{
+			return new BattleMap
+			{
+				ID = (int)(long)row[0],
+				name = (string)row[1],
+				width = (int)(long)row[2],
+				height = (int)(long)row[3]
+			};
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+
+namespace MasterDataTable
+{
+	/// <summary>
+	/// One effect of a skill. Its arguments are named values: "value" or "percentage" by the
+	/// logic, and the conditions job_id, gear_kind_id, target_family_id and is_attack (0 for any).
+	/// </summary>
+	[Serializable]
+	public class BattleskillEffect
+	{
+		public int ID;
+		public int skill_BattleskillSkill;
+		public int effect_logic_BattleskillEffectLogicEnum;
+		public Dictionary<string, float> args;
+
+		public BattleskillSkill skill { get { return MasterData.Row(MasterData.BattleskillSkill, skill_BattleskillSkill); } }
+		public BattleskillEffectLogicEnum effect_logic { get { return (BattleskillEffectLogicEnum)effect_logic_BattleskillEffectLogicEnum; } }
+
+		/// <summary>Column 3 is a JSON object of the arguments.</summary>
+		public static BattleskillEffect Parse(List<object> row)
+		{
+			return new BattleskillEffect
+			{
+				ID = (int)(long)row[0],
+				skill_BattleskillSkill = (int)(long)row[1],
+				effect_logic_BattleskillEffectLogicEnum = (int)(long)row[2],
+				args = ((JObject)row[3]).ToObject<Dictionary<string, float>>()
+			};
+		}
+	}
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+
+namespace MasterDataTable
+{
+	[Serializable]
+	public class UnitUnit
+	{
+		public int ID;
+		public string name;
+		public string description;
+		public int character_UnitCharacter;
+		public int job_UnitJob;
+		public int rarity_UnitRarity;
+		public int kind_GearKind;
+		public int initial_gear_GearGear;
+		public int cost;
+		public int _initial_max_level;
+		public int breakthrough_limit;
+		public int hp_initial;
+		public int strength_initial;
+		public int vitality_initial;
+		public int intelligence_initial;
+		public int mind_initial;
+		public int agility_initial;
+		public int dexterity_initial;
+		public int lucky_initial;
+		public int hp_max;
+		public int strength_max;
+		public int vitality_max;
+		public int intelligence_max;
+		public int mind_max;
+		public int agility_max;
+		public int dexterity_max;
+		public int lucky_max;
+		public UnitFamily[] families;
+
+		public UnitCharacter character { get { return MasterData.Row(MasterData.UnitCharacter, character_UnitCharacter); } }
+		public UnitJob job { get { return MasterData.Row(MasterData.UnitJob, job_UnitJob); } }
+		public UnitRarity rarity { get { return MasterData.Row(MasterData.UnitRarity, rarity_UnitRarity); } }
+		public GearKind kind { get { return MasterData.Row(MasterData.GearKind, kind_GearKind); } }
+		public GearGear initial_gear { get { return MasterData.Row(MasterData.GearGear, initial_gear_GearGear); } }
+
+		/// <summary>
+		/// Columns 0 to 27 in field order; integers arrive as Int64. Column 27 is the array of
+		/// family ids.
+		/// </summary>
+		public static UnitUnit Parse(List<object> row)
+		{
+			return new UnitUnit
+			{
+				ID = (int)(long)row[0],
+				name = (string)row[1],
+				description = (string)row[2],
+				character_UnitCharacter = (int)(long)row[3],
+				job_UnitJob = (int)(long)row[4],
+				rarity_UnitRarity = (int)(long)row[5],
+				kind_GearKind = (int)(long)row[6],
+				initial_gear_GearGear = (int)(long)row[7],
+				cost = (int)(long)row[8],
+				_initial_max_level = (int)(long)row[9],
+				breakthrough_limit = (int)(long)row[10],
+				hp_initial = (int)(long)row[11],
+				strength_initial = (int)(long)row[12],
+				vitality_initial = (int)(long)row[13],
+				intelligence_initial = (int)(long)row[14],
+				mind_initial = (int)(long)row[15],
+				agility_initial = (int)(long)row[16],
+				dexterity_initial = (int)(long)row[17],
+				lucky_initial = (int)(long)row[18],
+				hp_max = (int)(long)row[19],
+				strength_max = (int)(long)row[20],
+				vitality_max = (int)(long)row[21],
+				intelligence_max = (int)(long)row[22],
+				mind_max = (int)(long)row[23],
+				agility_max = (int)(long)row[24],
+				dexterity_max = (int)(long)row[25],
+				lucky_max = (int)(long)row[26],
+				families = ((JArray)row[27]).ToObject<UnitFamily[]>()
+			};
+		}
+	}
+}
