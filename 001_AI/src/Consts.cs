@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
+namespace GameCore {
 // 現在もゲーム内で利用する定数を定義したクラス
 public class Consts
 {
@@ -111,6 +112,7 @@ public class Consts
 	public readonly string MYPAGE_0017_STONE = "姫石×%(Count)s";
 	public readonly string MYPAGE_0017_MEDAL = "レアメダル%(Count)s枚";
 	public readonly string MYPAGE_0017_POINT = "%(Count)sマナポイント";
+	public readonly string MYPAGE_0017_BATTLE_MEDAL = "バトルメダル%(Count)s枚";
 	public readonly string GACHA_0065MENU_DESCRIPTION01 = "姫石を[ffff00]%(lostcrystal)s[-]消費し\nガチャを回しますか？";
 	public readonly string GACHA_0065MENU_DESCRIPTION02 = "所持数";
 	public readonly string GACHA_0065MENU_DESCRIPTION03 = "[ffff00]%(nowcrystal)s[-]";
@@ -141,6 +143,7 @@ public class Consts
 	public readonly string UNIQUE_ICON_ZENY = "ゼニー";
 	public readonly string UNIQUE_ICON_MEDAL = "レアメダル";
 	public readonly string UNIQUE_ICON_POINT = "マナＰ";
+	public readonly string UNIQUE_ICON_BATTLE_MEDAL = "バトルメダル";
 	public readonly string COPYRIGHT = "コピーライトの表記がここに入ります COPYRIGHT";
 	public readonly string HELP_CONTACT = "お問い合わせ";
 	public readonly string HELP_CONTACT_TITLE = "お問い合わせ【ファントム オブ キル】";
@@ -352,4 +355,5 @@ public class Consts
 	}
 
 	static Consts instance;
+}
 }
