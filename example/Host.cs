@@ -8,7 +8,13 @@ using UnityEngine;
 
 public static class Host
 {
-    /// <summary>A new run: the game's start, to its end.</summary>
+    /// <summary>Starts the game server stand-in, once per process, and points the game's setting at it.</summary>
+    static Host()
+    {
+        System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", GameServer.Start());
+    }
+
+    /// <summary>A new run: the game's start, to its end (the first screen up).</summary>
     public static void Start()
     {
         Engine.Reset();

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The start of the game: the managers' object, kept across scenes.
+/// The start of the game: the managers' object, kept across scenes, and the first screen.
 /// </summary>
 public class GameStart : MonoBehaviour
 {
@@ -13,14 +13,26 @@ public class GameStart : MonoBehaviour
     public static GameObject Boot()
     {
         isStarted = false;
-        var managers = new GameObject("Managers", typeof(NGSceneManager), typeof(CommonRoot), typeof(PopupManager), typeof(ResourceManager), typeof(GameStart));
+        var managers = new GameObject("Managers", typeof(NGSceneManager), typeof(CommonRoot), typeof(PopupManager), typeof(ResourceManager), typeof(NGGameDataManager), typeof(GameStart));
         DontDestroyOnLoad(managers);
         return managers;
     }
 
+    /// <summary>
+    /// The player's data from the server (the web queue's worker runs on this object), then the
+    /// login bonus when one is pending, up on the screen.
+    /// </summary>
     private IEnumerator Start()
     {
+        StartCoroutine(WebQueue.RunWorker());
+        yield return WebAPI.HomeHome().Wait();
+        if (Singleton<NGGameDataManager>.GetInstance().InfoOrLoginBonusJump())
+        {
+            while (!Singleton<NGSceneManager>.GetInstance().isSceneInitialized)
+            {
+                yield return null;
+            }
+        }
         isStarted = true;
-        yield break;
     }
 }
