@@ -19,11 +19,12 @@ public class GameStart : MonoBehaviour
     }
 
     /// <summary>
-    /// The player's data from the server (the web queue's worker runs on this object), then the
-    /// login bonus when one is pending, up on the screen.
+    /// The constants from master data, the player's data from the server (the web queue's worker
+    /// runs on this object), then the login bonus when one is pending, up on the screen.
     /// </summary>
     private IEnumerator Start()
     {
+        GameCore.Consts.Update(MasterData.ConstsConstsList);
         StartCoroutine(WebQueue.RunWorker());
         yield return WebAPI.HomeHome().Wait();
         if (Singleton<NGGameDataManager>.GetInstance().InfoOrLoginBonusJump())
