@@ -35,6 +35,12 @@ namespace MasterDataTable
 		public UnitRarity rarity { get { return MasterData.Row(MasterData.UnitRarity, rarity_UnitRarity); } }
 		public GearAttackType attack_type { get { return (GearAttackType)attack_type_GearAttackType; } }
 
+		/// <summary>The gear's icon picture.</summary>
+		public Future<UnityEngine.Sprite> LoadSpriteThumbnail()
+		{
+			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Sprite>("Icons/Gear/" + ID);
+		}
+
 		/// <summary>Columns 0 to 22 in field order; integers arrive as Int64, column 14 may be null.</summary>
 		public static GearGear Parse(List<object> row)
 		{

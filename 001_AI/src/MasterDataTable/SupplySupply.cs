@@ -10,6 +10,12 @@ namespace MasterDataTable
 		public int ID;
 		public string name;
 
+		/// <summary>The supply's icon picture.</summary>
+		public Future<UnityEngine.Sprite> LoadSpriteThumbnail()
+		{
+			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Sprite>("Icons/Supply/" + ID);
+		}
+
 		public static SupplySupply Parse(List<object> row)
 		{
 			return new SupplySupply

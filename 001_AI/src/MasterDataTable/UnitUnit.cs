@@ -42,6 +42,12 @@ namespace MasterDataTable
 		public GearKind kind { get { return MasterData.Row(MasterData.GearKind, kind_GearKind); } }
 		public GearGear initial_gear { get { return MasterData.Row(MasterData.GearGear, initial_gear_GearGear); } }
 
+		/// <summary>The unit's icon picture.</summary>
+		public Future<UnityEngine.Sprite> LoadSpriteThumbnail()
+		{
+			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Sprite>("Icons/Units/" + ID);
+		}
+
 		/// <summary>
 		/// Columns 0 to 27 in field order; integers arrive as Int64. Column 27 is the array of
 		/// family ids.
