@@ -18,6 +18,7 @@ namespace UnityEngine
     /// <summary>A blank placeholder sprite, named after the art it stands for.</summary>
     public class Sprite : Object
     {
+        public Texture2D texture { get; } = new Texture2D(1, 1);
     }
 
     public class Collider : Component

@@ -15,7 +15,9 @@ namespace UnityEngine
         /// <summary>
         /// Loads the scene: "guide011_2_1" holds Guide01121Scene and Guide01121Menu (else
         /// Guide01121MenuBase); a name that is itself a script's name (a debug screen) holds that
-        /// script; any other name loads empty and is logged.
+        /// script; any other name loads empty and is logged. What the fields cannot tell (slots of
+        /// an array, scripts on child objects) is laid out by the scene's stand-in asset in
+        /// stubs/Scenes, a static class Guide01121SceneAsset with Lay(GameObject scene), if any.
         /// </summary>
         public static GameObject Load(string sceneName)
         {
@@ -24,7 +26,14 @@ namespace UnityEngine
             {
                 Debug.Log("SceneLoader: " + sceneName + " has no scene class in this program; loaded empty");
             }
-            return Build(sceneName, types);
+            var go = Make(sceneName, types);
+            var asset = Type.GetType(BaseName(sceneName) + "SceneAsset");
+            if (asset != null)
+            {
+                asset.GetMethod("Lay").Invoke(null, new object[] { go });
+            }
+            go.Awaken();
+            return go;
         }
 
         /// <summary>A blank object named after its asset with the given scripts, their fields filled, woken.</summary>
@@ -63,7 +72,7 @@ namespace UnityEngine
         /// <summary>The script types the named scene holds.</summary>
         public static Type[] ScriptsOf(string sceneName)
         {
-            var baseName = char.ToUpperInvariant(sceneName[0]) + sceneName.Substring(1).Replace("_", "");
+            var baseName = BaseName(sceneName);
             var found = new List<Type>();
             var scene = Script(baseName + "Scene");
             if (scene != null)
@@ -80,6 +89,11 @@ namespace UnityEngine
                 found.Add(Script(sceneName));
             }
             return found.ToArray();
+        }
+
+        private static string BaseName(string sceneName)
+        {
+            return char.ToUpperInvariant(sceneName[0]) + sceneName.Substring(1).Replace("_", "");
         }
 
         private static Type Script(string name)
