@@ -102,7 +102,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 
 	}
 
-	public IEnumerator SetSupply(MasterDataTable.SupplySupply supply, int num, bool isNew = false)
+	public IEnumerator SetSupply(MasterDataTable.SupplySupply supply, int num, int value, bool isNew = false)
 	{
 		var iconPrefabF = Res.Prefabs.ItemIcon.prefab.Load<GameObject>();
 		IEnumerator e = iconPrefabF.Wait();
@@ -115,8 +115,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 		ItemIcon supplyIcon = iconPrefab.GetComponent<ItemIcon>();
 
 		yield return StartCoroutine(supplyIcon.InitBySupply(supply));
-        // Supply icons always show the fixed itemCount, not the reward quantity.
-        supplyIcon.EnableQuantity(itemCount);
+        supplyIcon.EnableQuantity(value);
 
 		UIWidget widget = iconPrefab.GetComponent<UIWidget>();
 		widget.depth = depth;

@@ -465,7 +465,7 @@ public class Startup000142Menu : Startup000142MenuBase
                 //サプライ
                 case MasterDataTable.CommonRewardType.supply:
                     MasterDataTable.SupplySupply supply = MasterData.SupplySupply[id];
-                    e = icon.SetSupply(supply, i, b);
+                    e = icon.SetSupply(supply, i, value, b);
                     while (e.MoveNext())
                     {
                         yield return e.Current;
@@ -608,14 +608,11 @@ public class Startup000142Menu : Startup000142MenuBase
 
             // Catches up past-day stamps that the timer has not yet placed, filling slots from
             // count up to the day before today.
-            if (count != loginTotalDay - 2)
+            while (count < loginTotalDay - 1)
             {
-                while (count < loginTotalDay - 1)
-                {
-                    GameObject stamp = finishStamp.Clone(listIcons[count].transform);
-                    stampList.Add(stamp);
-                    count++;
-                }
+                GameObject stamp = finishStamp.Clone(listIcons[count].transform);
+                stampList.Add(stamp);
+                count++;
             }
 
             count = 0;
