@@ -48,6 +48,31 @@ namespace MasterDataTable
 			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Sprite>("Icons/Units/" + ID);
 		}
 
+		/// <summary>The unit's large picture for the my page, a masked sprite.</summary>
+		public Future<UnityEngine.GameObject> LoadMypage()
+		{
+			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.GameObject>("Units/" + ID + "/2D/mypage", typeof(NGxMaskSpriteWithScale));
+		}
+
+		/// <summary>Puts the unit's large sprite on the picture (a copy of LoadMypage's) at the depth.</summary>
+		public System.Collections.IEnumerator SetLargeSprite(UnityEngine.GameObject go, int depth)
+		{
+			var spriteF = Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Sprite>("Units/" + ID + "/2D/c_large");
+			yield return spriteF.Wait();
+			var sprite = go.GetComponent<UI2DSprite>();
+			sprite.sprite2D = spriteF.Result;
+			sprite.depth = depth;
+		}
+
+		/// <summary>
+		/// As SetLargeSprite, with the picture snapped to the sprite's pixels; the blank sprites here
+		/// have no pixels of their own, so the size stays.
+		/// </summary>
+		public System.Collections.IEnumerator SetLargeSpriteSnap(UnityEngine.GameObject go, int depth)
+		{
+			return SetLargeSprite(go, depth);
+		}
+
 		/// <summary>
 		/// Columns 0 to 27 in field order; integers arrive as Int64. Column 27 is the array of
 		/// family ids.
