@@ -22,4 +22,9 @@ public static class GameObjectExtension
     {
         return self.Clone(parent).GetComponent<T>();
     }
+
+    public static T CloneAndGetComponent<T>(this GameObject self, GameObject parent) where T : Component
+    {
+        return self.CloneAndGetComponent<T>(parent.transform);
+    }
 }
