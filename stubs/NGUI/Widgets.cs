@@ -57,6 +57,8 @@ public class UIButton : MonoBehaviour
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
     public bool isEnabled = true;
+    /// <summary>The object the button tints when pressed; null for none.</summary>
+    public GameObject tweenTarget;
 }
 
 public class UIInput : MonoBehaviour

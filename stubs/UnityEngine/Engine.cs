@@ -149,6 +149,7 @@ namespace UnityEngine
             Debug.Logs.Clear();
             GUI.Reset();
             Time.Reset();
+            LightmapSettings.Reset();
             frameCount = 0;
         }
 
