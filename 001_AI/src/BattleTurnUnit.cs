@@ -1,4 +1,5 @@
-using BE;
+using GameCore;
+using static GameCore.BL;
 
 /// <summary>
 /// Pairs a unit with its attack status for one battle turn.

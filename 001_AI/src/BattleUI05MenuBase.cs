@@ -1,3 +1,4 @@
+using GameCore;
 using System.Collections;
 using UnityEngine;
 

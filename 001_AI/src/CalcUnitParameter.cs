@@ -1,6 +1,7 @@
 using System;
 using System.LinqEx;
-using BE;
+using GameCore;
+using static GameCore.BL;
 using MasterDataTable;
 using SM;
 
@@ -181,7 +182,7 @@ public class CalcUnitParameter
 	}
 
 	/// <summary> 戦闘の攻防の能力値計算(能力・武器・地形・特殊攻撃・相性・熟練度・援護の順) </summary>
-	public static	CalcUnitParameter.BattleParameter[] CalcBattleParameters(UnitParameter attack, UnitParameter defense, MasterDataTable.BattleLandform attackPanel, MasterDataTable.BattleLandform defensePanel, GearGear attackWepon, GearGear defenseWepon, BE.MagicBullet magicBullet)
+	public static	CalcUnitParameter.BattleParameter[] CalcBattleParameters(UnitParameter attack, UnitParameter defense, MasterDataTable.BattleLandform attackPanel, MasterDataTable.BattleLandform defensePanel, GearGear attackWepon, GearGear defenseWepon, BE.MagicBullet magicBullet = null)
 	{
 		// Hit and evasion use integer division. With Dex 10 and Luk 4, hit is (10*3+4)/2 = 17.
 		// Critical is Dex/2 (10→5), and critical evasion is Luk itself.

@@ -13,7 +13,7 @@ public class GameStart : MonoBehaviour
     public static GameObject Boot()
     {
         isStarted = false;
-        var managers = new GameObject("Managers", typeof(NGSceneManager), typeof(CommonRoot), typeof(PopupManager), typeof(ResourceManager), typeof(GameStart));
+        var managers = new GameObject("Managers", typeof(NGSceneManager), typeof(CommonRoot), typeof(PopupManager), typeof(ResourceManager), typeof(NGBattleManager), typeof(GameStart));
         DontDestroyOnLoad(managers);
         return managers;
     }

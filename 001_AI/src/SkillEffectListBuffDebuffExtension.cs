@@ -1,5 +1,5 @@
 using System.LinqEx;
-using BE;
+using static GameCore.BL;
 using MasterDataTable;
 
 public static class SkillEffectListBuffDebuffExtension

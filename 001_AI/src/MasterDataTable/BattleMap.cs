@@ -12,6 +12,12 @@ namespace MasterDataTable
 		public int width;
 		public int height;
 
+		/// <summary>The far lightmap of the map's duel scenes.</summary>
+		public Future<UnityEngine.Texture2D> LoadDuelFarLightmap()
+		{
+			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Texture2D>("BattleMaps/" + ID + "/DuelFarLightmap");
+		}
+
 		public static BattleMap Parse(List<object> row)
 		{
 			return new BattleMap

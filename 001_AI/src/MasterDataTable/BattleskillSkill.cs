@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace MasterDataTable
 {
@@ -14,6 +15,7 @@ namespace MasterDataTable
 		public int charge_turn;
 
 		public BattleskillSkillType skill_type { get { return (BattleskillSkillType)skill_type_BattleskillSkillType; } }
+		public BattleskillEffect[] Effects { get { return MasterData.BattleskillEffectList.Where(x => x.skill_BattleskillSkill == ID).ToArray(); } }
 
 		public static BattleskillSkill Parse(List<object> row)
 		{

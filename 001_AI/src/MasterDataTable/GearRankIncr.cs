@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace MasterDataTable
 {
@@ -14,6 +15,12 @@ namespace MasterDataTable
 		public int power;
 		public int physical_defense;
 		public int magic_defense;
+
+		/// <summary>The row of the rank.</summary>
+		public static GearRankIncr FromRank(int rank)
+		{
+			return MasterData.GearRankIncrList.First(x => x.rank == rank);
+		}
 
 		public static GearRankIncr Parse(List<object> row)
 		{

@@ -42,6 +42,11 @@ namespace MasterDataTable
 		public GearKind kind { get { return MasterData.Row(MasterData.GearKind, kind_GearKind); } }
 		public GearGear initial_gear { get { return MasterData.Row(MasterData.GearGear, initial_gear_GearGear); } }
 
+		public bool HasFamily(UnitFamily family)
+		{
+			return Array.IndexOf(families, family) >= 0;
+		}
+
 		/// <summary>
 		/// Columns 0 to 27 in field order; integers arrive as Int64. Column 27 is the array of
 		/// family ids.
