@@ -4,7 +4,8 @@ using System.Linq;
 using System.Collections.Generic;
 
 using MasterDataTable;
-using BE;
+using GameCore;
+using static GameCore.BL;
 
 using UnityEngine;
 
@@ -93,8 +94,8 @@ public class DuelTestScript : NGSceneBase {
     /// <param name="unit">Unit unit.</param>
     private BE.Unit toBeUnit(int unitId, CalcUnitParameter.UnitParameter unit, GearGear gear)
     {
-        // Always takes the first PlayerUnit from SMManager, so at least one must exist or the
-        // index throws.
+        // Each side is a copy of the first PlayerUnit from SMManager made the chosen unit with the
+        // chosen gear, so at least one must exist or the index throws.
         var beUnit = new BE.Unit();
         beUnit.playerUnit = SMManager.Get<SM.PlayerUnit[]>()[0];
         beUnit.hp = unit.Hp;
@@ -104,7 +105,9 @@ public class DuelTestScript : NGSceneBase {
         // An empty magic-bullet array: test units never carry magic bullets.
         beUnit.magicBullets = new MagicBullet[0];
 		SM.PlayerUnit[] playerUnits = SMManager.Get<SM.PlayerUnit[]>();
-		SM.PlayerUnit copyPlayerUnit = playerUnits[0];
+		SM.PlayerUnit copyPlayerUnit = GameCore.Serialization.EasySerializer.DeserializeObjectFromMemory(GameCore.Serialization.EasySerializer.SerializeObjectToMemory(playerUnits[0])) as SM.PlayerUnit;
+		copyPlayerUnit._unit = unitId;
+		copyPlayerUnit.primary_equipped_gear = new SM.PlayerItem() { entity_id = gear.ID, gear_level = 1 };
 		beUnit.playerUnit = copyPlayerUnit;
 		
 		// A fixed set of eight skills, all at useTurn 0, regardless of the chosen unit.
@@ -204,12 +207,12 @@ public class DuelTestScript : NGSceneBase {
             battleParam.CriticalHit, battleParam.CriticalEva
         });
 
-        // Per-source breakdown rows; these omit the two defence columns that the summed row shows.
+        // Per-source breakdown rows, in the summed row's columns.
         foreach (var p in battleParams) {
             show(
                 (p.Name.Contains("_VS_") ? "unit" : p.Name), // 相性は"_"が入ってしまうためそのまま表示しない
                 new object[]{
-                    p.PhysicalAttack, p.MagicAttack, p.Hit, p.Eva, p.CriticalHit, p.CriticalEva
+                    p.PhysicalAttack, p.MagicAttack, p.PhysicalDefense, p.MagicDefense, p.Hit, p.Eva, p.CriticalHit, p.CriticalEva
                 }
             );
         }
@@ -237,8 +240,7 @@ public class DuelTestScript : NGSceneBase {
 
     private void updateValueSelectBox()
     {
-        // Distance only sets the defender's column in the prepare scene; calcDuel always places
-        // the units adjacent.
+        // Distance sets the defender's column, in calcDuel and in the prepare scene.
         distance = selectDistance.Value();
         timeScale = selectTimeScale.Value();
         attackUnit = selectAttack.Value();
@@ -252,8 +254,7 @@ public class DuelTestScript : NGSceneBase {
     }
 
     /// <summary>
-    /// The terrain boxes are not drawn here, but their values are still read in
-    /// updateValueSelectBox.
+    /// Draws every box, the terrain boxes too, then reads their values.
     /// </summary>
     private void renderSelectBox()
     {
@@ -263,6 +264,8 @@ public class DuelTestScript : NGSceneBase {
         selectAttackGear.Render();
         selectDefense.Render();
         selectDefenseGear.Render();
+        selectAttackPanel.Render();
+        selectDefensePanel.Render();
         updateValueSelectBox();
     }
 
@@ -280,10 +283,10 @@ public class DuelTestScript : NGSceneBase {
     private DuelResult calcDuel()
     {
         var aUnit = toBeUnit(attackUnit.ID, attack, attackGear);
-        // Attacker at (0,0) and defender at (0,1), one cell apart whatever distance is selected.
+        // Attacker at (0,0) and defender at (0,distance), as far apart as the distance selected.
         var aPanel = new Panel(0, 0, attackPanel.ID);
         var dUnit = toBeUnit(defenseUnit.ID, defense, defenseGear);
-        var dPanel = new Panel(0, 1, defensePanel.ID);
+        var dPanel = new Panel(0, distance, defensePanel.ID);
         aUnit.isPlayerControl = true;
         dUnit.isPlayerControl = false;
         // Empty neighbour arrays mean no support units on either side.

@@ -3,7 +3,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using GameCore;
-using GameCore.BL;
+using static GameCore.BL;
+using static CalcUnitParameter;
+using BattleParameter = CalcUnitParameter.BattleParameter_;
 using GameCore.Judgement;
 using SM;
 using Master = MasterDataTable;
@@ -1245,10 +1247,7 @@ public class duelDebugger : NGSceneBase
                 duelResult.attack.magicBullets = defmb;
             }
 
-        // This first defense pass uses the attacker's unit ID, not the defender's; only the second
-        // pass uses selectDefense, so the BattleParameter taken from it describes the attacker's
-        // unit wearing the defense gear.
-        yield return toBeUnit(selectAttack.Value ().ID, null, defenseGear, false, null);
+        yield return toBeUnit(selectDefense.Value ().ID, null, defenseGear, false, null);
         //beAttack is call automatic by tobeUnit 
         defense = BattleParameter.FromBeUnit(duelResult.defense);
         yield return toBeUnit(selectDefense.Value ().ID, defense, defenseGear, false, defenseSkills.ToArray ());
@@ -1294,7 +1293,7 @@ public class duelDebugger : NGSceneBase
             MasterData.BattleLandform[1],
             new Unit[0],
             
-            duelResult.attack,
+            duelResult.defense,
             null,
             MasterData.BattleLandform[1],
             new Unit[0],
@@ -1324,7 +1323,7 @@ public class duelDebugger : NGSceneBase
             MasterData.BattleLandform[1],
             new Unit[0],
             
-            duelResult.attack,
+            duelResult.defense,
             null,
             MasterData.BattleLandform[1],
             new Unit[0],
@@ -1347,10 +1346,10 @@ public class duelDebugger : NGSceneBase
 
 
 	duelResult.defenseAttackStatus = new AttackStatus();
-        // All four parameter sets are built from the attacker unit on both sides; only the final
-        // flag differs, and it is false only for this defense stage status.
+        // The defense statuses are the defender against the attacker; the final flag is false
+        // only for this defense stage status.
         duelResult.defenseAttackStatus.duelParameter = BeforeDuelParameter.CreateSingle(
-            duelResult.attack,
+            duelResult.defense,
             null,
             MasterData.BattleLandform[1],
             new Unit[0],
@@ -1378,7 +1377,7 @@ public class duelDebugger : NGSceneBase
         // colosseum new用
         duelResult.colosseumNewDAS = new AttackStatus ();
         duelResult.colosseumNewDAS.duelParameter = BeforeDuelParameter.CreateSingle(
-            duelResult.attack,
+            duelResult.defense,
             null,
             MasterData.BattleLandform[1],
             new Unit[0],
