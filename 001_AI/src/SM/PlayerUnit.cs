@@ -36,12 +36,16 @@ namespace SM
 		public UnitUnit unit { get { return MasterData.Row(MasterData.UnitUnit, _unit); } }
 		public UnitType unit_type { get { return MasterData.Row(MasterData.UnitType, _unit_type); } }
 
-		/// <summary>A unit with gear of its own kind (UnitUnit.kind) adds this to its attacks, hit and evasion.</summary>
+		/// <summary>
+		/// What a unit with gear of its own kind (UnitUnit.kind) adds to its attacks, hit and evasion.
+		/// </summary>
 		const int PROFICIENT_INCR = 5;
 		/// <summary>The shield's gear kind.</summary>
 		const int SHIELD = 7;
 
-		/// <summary>A parameter: the unit's and its job's initial value and what levels and compose added.</summary>
+		/// <summary>
+		/// A parameter: the unit's and its job's initial value and what levels and compose added.
+		/// </summary>
 		static int total(int unitInitial, int jobInitial, PlayerUnitStatus status)
 		{
 			return unitInitial + jobInitial + status.level + status.compose;
@@ -92,13 +96,19 @@ namespace SM
 			return b == a % 3 + 1 ? 1 : -1;
 		}
 
-		/// <summary>The ratio on the gear's power against the target: 1.2 with the upper hand of the weapon triangle, 0.8 with the lower (the data has no elements).</summary>
+		/// <summary>
+		/// The ratio on the gear's power against the target: 1.2 with the upper hand of the weapon
+		/// triangle, 0.8 with the lower (the data has no elements).
+		/// </summary>
 		public float GetElementOrKindRatio(PlayerUnit target)
 		{
 			return 1f + 0.2f * advantage(target);
 		}
 
-		/// <summary>The weapon triangle's attack (Item1, 1) and hit (Item2, 15), added with the upper hand and taken with the lower.</summary>
+		/// <summary>
+		/// The weapon triangle's attack (Item1, 1) and hit (Item2, 15), added with the upper hand and
+		/// taken with the lower.
+		/// </summary>
 		public Tuple<int, int> GetGearKindIncr(PlayerUnit target)
 		{
 			var a = advantage(target);
@@ -120,7 +130,10 @@ namespace SM
 			get { return "duel_" + unit.job_UnitJob + "_" + equippedNonShieldGearOrInitial.kind_GearKind; }
 		}
 
-		/// <summary>An enemy of a stage as a unit: its parameters are the enemy's, it holds no gear and no skill.</summary>
+		/// <summary>
+		/// An enemy of a stage as a unit: its parameters are the enemy's, it holds no gear and no
+		/// skill.
+		/// </summary>
 		public static PlayerUnit FromEnemy(BattleStageEnemy e)
 		{
 			var u = MasterData.Row(MasterData.UnitUnit, e.unit_UnitUnit);
