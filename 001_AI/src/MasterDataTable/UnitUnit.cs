@@ -73,6 +73,11 @@ namespace MasterDataTable
 			return SetLargeSprite(go, depth);
 		}
 
+		public bool HasFamily(UnitFamily family)
+		{
+			return Array.IndexOf(families, family) >= 0;
+		}
+
 		/// <summary>
 		/// Columns 0 to 27 in field order; integers arrive as Int64. Column 27 is the array of
 		/// family ids.
