@@ -10,6 +10,14 @@ public static class Res
         {
             public static readonly ResourceObject LoginAnimationRoot = new ResourceObject("Animations/longin_bonus/LoginAnimationRoot");
         }
+
+        public static class mission_clear
+        {
+            public static class Prefab
+            {
+                public static readonly ResourceObject glitteringly = new ResourceObject("Animations/mission_clear/Prefab/glitteringly");
+            }
+        }
     }
 
     public static class GUI
@@ -22,7 +30,7 @@ public static class Res
 
     public static class Icons
     {
-        public static readonly ResourceObject UniqueIconPrefab = new ResourceObject("Icons/UniqueIconPrefab", typeof(UniqueIcons));
+        public static readonly ResourceObject UniqueIconPrefab = new ResourceObject("Icons/UniqueIconPrefab", typeof(UniqueIcons), typeof(UIWidget));
     }
 
     public static class Prefabs
@@ -35,6 +43,20 @@ public static class Res
         public static class UnitIcon
         {
             public static readonly ResourceObject normal = new ResourceObject("Prefabs/UnitIcon/normal", typeof(global::UnitIcon), typeof(UIWidget));
+        }
+
+        public static class gacha006_8
+        {
+            public static readonly ResourceObject slc_3DModel = new ResourceObject("Prefabs/gacha006_8/slc_3DModel", typeof(UI3DModel));
+        }
+
+        public static class popup
+        {
+            public static readonly ResourceObject popup_002_2_ap1__anim_popup01 = new ResourceObject("Prefabs/popup/popup_002_2_ap1__anim_popup01");
+            public static readonly ResourceObject popup_002_7__anim_popup01 = new ResourceObject("Prefabs/popup/popup_002_7__anim_popup01");
+            public static readonly ResourceObject popup_002_23__anim_popup01 = new ResourceObject("Prefabs/popup/popup_002_23__anim_popup01");
+            public static readonly ResourceObject popup_999_5_1__anim_popup01 = new ResourceObject("Prefabs/popup/popup_999_5_1__anim_popup01", typeof(Quest99951MenuBase));
+            public static readonly ResourceObject popup_999_6_1__anim_popup01 = new ResourceObject("Prefabs/popup/popup_999_6_1__anim_popup01", typeof(Quest99961MenuBase));
         }
 
         public static class startup000_14

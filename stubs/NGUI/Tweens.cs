@@ -27,6 +27,19 @@ public abstract class UITweener : MonoBehaviour
         enabled = true;
     }
 
+    /// <summary>Plays towards the "to" end when forward, else towards the "from" end.</summary>
+    public void Play(bool forward)
+    {
+        if (forward)
+        {
+            PlayForward();
+        }
+        else
+        {
+            PlayReverse();
+        }
+    }
+
     /// <summary>Goes back to the "from" end.</summary>
     public void ResetToBeginning()
     {
