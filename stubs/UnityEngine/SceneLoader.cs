@@ -50,7 +50,15 @@ namespace UnityEngine
         /// </summary>
         public static GameObject BuildAsset(string name, params Type[] types)
         {
-            var go = Make(name, types);
+            return AsAsset(Make(name, types));
+        }
+
+        /// <summary>
+        /// Takes an object not yet woken out of the scene with its children, as a prefab asset (a
+        /// scene's stand-in asset adds children to one made by BuildAsset, then keeps it so).
+        /// </summary>
+        public static GameObject AsAsset(GameObject go)
+        {
             foreach (var t in go.GetComponentsInChildren<Transform>())
             {
                 GameObject.live.Remove(t.gameObject);
@@ -119,7 +127,7 @@ namespace UnityEngine
         /// <summary>
         /// Fills the null GameObject and component fields the inspector shows (public or
         /// [SerializeField], not [HideInInspector]): a component the object itself holds is used,
-        /// else a child object named after the field is made for it.
+        /// else a child object named after the field is made for it (always for a Transform).
         /// </summary>
         private static void Wire(Component c, int depth)
         {
@@ -140,7 +148,7 @@ namespace UnityEngine
                     else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract)
                     {
                         var own = c.gameObject.GetComponent(f.FieldType);
-                        if (own != null && own != c)
+                        if (own != null && own != c && f.FieldType != typeof(Transform))
                         {
                             f.SetValue(c, own);
                             continue;
