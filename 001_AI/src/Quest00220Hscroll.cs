@@ -135,10 +135,10 @@ public class Quest00220Hscroll : MonoBehaviour
     /// </summary>
     public void InitValue(SM.PlayerExtraQuestS StageData, float gridWidth, int centernum)
     {
-		// Offset in fixed 139-unit steps, not gridWidth: with StageNumber 5 and centernum 2, from
-		// and to x are both (5-2-1)*139 = 278.
-		GetComponent<TweenPosition>().from.x = (StageNumber - centernum - 1) * 139;
-		GetComponent<TweenPosition>().to.x = (StageNumber - centernum - 1) * 139;
+		// Offset in gridWidth steps: with StageNumber 5, centernum 2 and gridWidth 139, from and
+		// to x are both (5-2-1)*139 = 278.
+		GetComponent<TweenPosition>().from.x = (StageNumber - centernum - 1) * gridWidth;
+		GetComponent<TweenPosition>().to.x = (StageNumber - centernum - 1) * gridWidth;
 		apCost.SetTextLargeNumber(StageData.quest_extra_s.lost_ap);
         newSprite.gameObject.SetActive(StageData.is_new);
         clearSprite.gameObject.SetActive(StageData.is_clear);
@@ -246,9 +246,9 @@ public class Quest00220Hscroll : MonoBehaviour
     }
     public void needAPjudge(SM.PlayerExtraQuestS StageData)
     {
-        // Compares against the serialized AP field, not the stage's lost_ap used in PopupJudge.
+        // Compares against the stage's lost_ap, as PopupJudge does.
         var player_ap = SMManager.Get<Player>().ap;
-        if (player_ap - AP >= 0)
+        if (player_ap - StageData.quest_extra_s.lost_ap >= 0)
         {
             StartCoroutine(QuestTimeCompare(StageData));
         }
