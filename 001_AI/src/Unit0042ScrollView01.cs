@@ -5,6 +5,7 @@ using GameCore;
 using GameCore.Judgement;
 using UnityEngine;
 using GameCore.View;
+using static CalcUnitParameter;
 
 /// <summary>
 /// Detail panel that fills in level, HP, stats, limit-break icons and the 3D model for one unit.
@@ -13,6 +14,8 @@ public class Unit0042ScrollView01 : Unit0042ScrollViewBase
 {
     [SerializeField]
     protected UISprite lvGauge;
+    /// <summary>The level gauge's full width, taken at the first Init.</summary>
+    private int lvGaugeWidth;
     [SerializeField]
     protected UISprite hpGauge;
 
@@ -104,9 +107,10 @@ public class Unit0042ScrollView01 : Unit0042ScrollViewBase
             // Capping at expMax keeps the fill at 1 or less.
             if (exp > expMax) exp = expMax;
 
-            // This scales the width it already has, so calling Init twice on the same panel
-            // shrinks the gauge again.
-            lvGauge.width = (int)(lvGauge.width * fn2(exp, expMax));
+            // This scales the full width, so calling Init twice on the same panel fills the gauge
+            // the same way.
+            if (lvGaugeWidth == 0) lvGaugeWidth = lvGauge.width;
+            lvGauge.width = (int)(lvGaugeWidth * fn2(exp, expMax));
 
             NonBattleParameter param = NonBattleParameter.FromPlayerUnit(playerUnit);
 
@@ -115,8 +119,8 @@ public class Unit0042ScrollView01 : Unit0042ScrollViewBase
             this.txt_Lvmax.text = "/" + Converter.HalfToEm(playerUnit.max_level.ToString());
 
             setText(this.txt_Hp, param.Hp);
-            // The max label also shows param.Hp, so the current and max HP always read the same.
-            this.txt_Hpmax.text = "/" + Converter.HalfToEm(param.Hp.ToString());
+            // The max label shows the unit's max HP, the most its HP can grow to.
+            this.txt_Hpmax.text = "/" + Converter.HalfToEm(playerUnit.unit.hp_max.ToString());
 
             Debug.Log("playerUnit.hp.is_max = " + playerUnit.hp.is_max);
 
