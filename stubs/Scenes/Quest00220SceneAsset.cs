@@ -1,7 +1,7 @@
 // Stand-in for the Unity scene asset of quest002_20 (the extra stages), for what its scripts' fields
-// cannot tell the scene loader: the stage card prefab (Quest00220Hscroll with its tweens, the stage
-// number sprites Num01 to Num09 and its button's sprite), and the mission panels Description1 to 3
-// with one to three mission rows. Not the scene's own data.
+// cannot tell the scene loader: the stage card prefab (Quest00220Hscroll with its tweens, the scale
+// one played only at the centre, the stage number sprites Num01 to Num09 and its button's sprite),
+// and the mission panels Description1 to 3 with one to three mission rows. Not the scene's own data.
 using System.Linq;
 using UnityEngine;
 
@@ -13,6 +13,7 @@ public static class Quest00220SceneAsset
         var card = SceneLoader.BuildAsset("hscroll", typeof(Quest00220Hscroll), typeof(TweenPosition), typeof(TweenScale));
         SceneAsset.Slots(card.transform.Find("StageNumbersParent"), "Num{0:00}", 9, typeof(UISprite));
         card.transform.Find("StageButton").gameObject.AddComponent<UISprite>();
+        card.GetComponent<TweenScale>().enabled = false;
         SceneAsset.Set(scene.GetComponent<Quest00220Scene>(), "hscrollPrefab", SceneLoader.AsAsset(card));
 
         var descriptions = scene.GetComponentInChildren<Quest00220MissionDescriptions>();

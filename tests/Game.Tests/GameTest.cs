@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,23 @@ public abstract class GameTest : IDisposable
     protected static NGSceneManager Scenes
     {
         get { return Singleton<NGSceneManager>.GetInstance(); }
+    }
+
+    /// <summary>A field or property of the object, whatever its access, as the screens keep them.</summary>
+    protected static object Member(object target, string name)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        for (var type = target as Type ?? target.GetType(); type != null; type = type.BaseType)
+        {
+            var field = type.GetField(name, flags);
+            var property = type.GetProperty(name, flags);
+            if (field != null || property != null)
+            {
+                var owner = target is Type ? null : target;
+                return field != null ? field.GetValue(owner) : property.GetValue(owner);
+            }
+        }
+        throw new MissingMemberException(name);
     }
 
     public virtual void Dispose()
