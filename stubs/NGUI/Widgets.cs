@@ -22,6 +22,11 @@ public class UIWidget : MonoBehaviour
         width = w;
         height = h;
     }
+
+    /// <summary>NGUI recomputes what the widget draws; nothing is drawn here.</summary>
+    public void Invalidate(bool includeChildren)
+    {
+    }
 }
 
 public class UILabel : UIWidget
@@ -43,6 +48,11 @@ public class UIPanel : MonoBehaviour
 {
     public int depth { get; set; }
     public float alpha { get; set; } = 1f;
+
+    /// <summary>NGUI rebuilds the panel's draw calls; nothing is drawn here.</summary>
+    public void SetDirty()
+    {
+    }
 }
 
 /// <summary>Lays its children out in cells.</summary>

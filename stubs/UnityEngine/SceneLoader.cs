@@ -27,11 +27,7 @@ namespace UnityEngine
                 Debug.Log("SceneLoader: " + sceneName + " has no scene class in this program; loaded empty");
             }
             var go = Make(sceneName, types);
-            var asset = Type.GetType(BaseName(sceneName) + "SceneAsset");
-            if (asset != null)
-            {
-                asset.GetMethod("Lay").Invoke(null, new object[] { go });
-            }
+            Lay(go, BaseName(sceneName) + "SceneAsset");
             go.Awaken();
             return go;
         }
@@ -46,16 +42,31 @@ namespace UnityEngine
 
         /// <summary>
         /// A prefab asset, made as Build does but kept out of the scene: nothing runs on it and Find
-        /// does not see it; Instantiate makes live copies of it.
+        /// does not see it; Instantiate makes live copies of it. What its scripts' fields cannot tell
+        /// is laid out by the stand-in asset of the script it holds, a static class
+        /// Guide01141IndicatorAsset with Lay(GameObject prefab), if any.
         /// </summary>
         public static GameObject BuildAsset(string name, params Type[] types)
         {
             var go = Make(name, types);
+            foreach (var type in types)
+            {
+                Lay(go, type.Name + "Asset");
+            }
             foreach (var t in go.GetComponentsInChildren<Transform>())
             {
                 GameObject.live.Remove(t.gameObject);
             }
             return go;
+        }
+
+        private static void Lay(GameObject go, string assetName)
+        {
+            var asset = Type.GetType(assetName);
+            if (asset != null)
+            {
+                asset.GetMethod("Lay").Invoke(null, new object[] { go });
+            }
         }
 
         private static GameObject Make(string name, Type[] types)
