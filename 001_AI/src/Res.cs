@@ -14,6 +14,11 @@ public static class Res
 
     public static class GUI
     {
+        public static class _006_7_sozai
+        {
+            public static readonly ResourceObject mask_Character = new ResourceObject("GUI/006_7_sozai/mask_Character");
+        }
+
         public static class _009_3_sozai
         {
             public static readonly ResourceObject mask_Chara_C = new ResourceObject("GUI/009_3_sozai/mask_Chara_C");
@@ -22,6 +27,9 @@ public static class Res
 
     public static class Icons
     {
+        public static readonly ResourceObject GearKindIcon = new ResourceObject("Icons/GearKindIcon", typeof(UI2DSprite), typeof(global::GearKindIcon));
+        public static readonly ResourceObject RarityStarsIcon = new ResourceObject("Icons/RarityStarsIcon", typeof(UI2DSprite), typeof(global::RarityStarsIcon));
+        public static readonly ResourceObject SkillTypeIcon = new ResourceObject("Icons/SkillTypeIcon", typeof(UI2DSprite), typeof(global::SkillTypeIcon));
         public static readonly ResourceObject UniqueIconPrefab = new ResourceObject("Icons/UniqueIconPrefab", typeof(UniqueIcons));
     }
 
@@ -35,6 +43,31 @@ public static class Res
         public static class UnitIcon
         {
             public static readonly ResourceObject normal = new ResourceObject("Prefabs/UnitIcon/normal", typeof(global::UnitIcon), typeof(UIWidget));
+        }
+
+        public static class battle017_11_1_1
+        {
+            public static readonly ResourceObject SkillDetailDialog = new ResourceObject("Prefabs/battle017_11_1_1/SkillDetailDialog", typeof(UIWidget), typeof(UnityEngine.BoxCollider), typeof(Battle0171111Event));
+        }
+
+        public static class gacha006_7
+        {
+            public static readonly ResourceObject hscroll = new ResourceObject("Prefabs/gacha006_7/hscroll", typeof(Gacha0067hscroll), typeof(global::UnitIcon));
+        }
+
+        public static class gacha006_9
+        {
+            public static readonly ResourceObject hindicator_640_17 = new ResourceObject("Prefabs/gacha006_9/hindicator_640_17", typeof(Gacha0069ScrollParts));
+        }
+
+        public static class guide011_2_1
+        {
+            public static readonly ResourceObject hindicator_640_17 = new ResourceObject("Prefabs/guide011_2_1/hindicator_640_17", typeof(Guide01121Indicator));
+        }
+
+        public static class guide011_4_1
+        {
+            public static readonly ResourceObject hindicator_640_17 = new ResourceObject("Prefabs/guide011_4_1/hindicator_640_17", typeof(Guide01141Indicator));
         }
 
         public static class startup000_14

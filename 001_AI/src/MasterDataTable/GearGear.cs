@@ -41,6 +41,12 @@ namespace MasterDataTable
 			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Sprite>("Icons/Gear/" + ID);
 		}
 
+		/// <summary>The gear's large picture.</summary>
+		public Future<UnityEngine.Sprite> LoadSpriteBasic()
+		{
+			return Singleton<ResourceManager>.GetInstance().Load<UnityEngine.Sprite>("Gear/" + ID + "/basic");
+		}
+
 		/// <summary>Columns 0 to 22 in field order; integers arrive as Int64, column 14 may be null.</summary>
 		public static GearGear Parse(List<object> row)
 		{

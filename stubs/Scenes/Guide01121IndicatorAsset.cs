@@ -1,0 +1,11 @@
+// Stand-in for the Unity prefab asset of a unit guide page (Guide01121Indicator): its three page
+// layouts. Not the prefab's own data.
+using UnityEngine;
+
+public static class Guide01121IndicatorAsset
+{
+    public static void Lay(GameObject prefab)
+    {
+        AssetLayout.Set(prefab.GetComponent<Guide01121Indicator>(), "pages", AssetLayout.Slots(prefab, "page", 3));
+    }
+}
