@@ -143,8 +143,8 @@ public class Gacha0067Menu : Gacha0067MenuBase {
             // Every slot shows the command skill type with UnitID 1, whatever unit is shown.
             Icon.SkillIcon.Init(MasterDataTable.BattleskillSkillType.command);
             Icon.UnitID = 1;
-            // A new collider and button are added on every call; repeated Set calls stack them on
-            // the same icon.
+            // The collider and button are added once; a later Set finds the button on the icon.
+            if (Icon.SkillIcon.GetComponent<UIButton>() != null) continue;
             var box = Icon.SkillIcon.gameObject.AddComponent<BoxCollider>();
             var button = Icon.SkillIcon.gameObject.AddComponent<UIButton>();
 

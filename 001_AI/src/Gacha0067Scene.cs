@@ -80,10 +80,10 @@ public partial class Gacha0067Scene : NGSceneBase
             SkillDetail.GetComponent<BoxCollider>().size += new Vector3(0,200.0f,0);
         }
         MasterDataTable.BattleskillSkill skill_data=null;
-        // The loop leaves skill_data as the last skill in the list, whatever skill_id is.
+        // The loop leaves skill_data as the skill whose ID is skill_id.
         foreach (var skill in MasterData.BattleskillSkillList)
         {
-            skill_data = skill;
+            if (skill.ID == skill_id) skill_data = skill;
         }
         SkillDetail.gameObject.SetActive(true);
         SkillDetail.GetComponentInChildren<Battle0171111Event>().setData(skill_data);

@@ -112,16 +112,16 @@ public class Gacha0069Menu : Gacha0069MenuBase {
 
         // ユニットの個数を求める
         int raritys = units.Length;
-        // Pages run from 0 to units.Length / 10 inclusive. With 25 units that gives 3 pages at
-        // offsets 0, 10 and 20. With 20 units it also gives 3 pages, and the last one has 0 units.
-        int page = raritys / PAGE_COUNT;
+        // Pages run from 0 to (units.Length - 1) / 10 inclusive. With 25 units that gives 3 pages at
+        // offsets 0, 10 and 20. With 20 units it gives 2 pages; with none, one empty page.
+        int page = (raritys - 1) / PAGE_COUNT;
         for (int i = 0; i <= page; i++)
         {
 
             var indexCount = i * PAGE_COUNT;
-            // Each page gets every unit from its offset to the end, so with 25 units the counts
-            // are 25, 15 and 5. Gacha0069ScrollParts shows only as many as it has slots.
-            var currentCount = raritys - indexCount;
+            // Each page gets at most 10 units from its offset, so with 25 units the counts are
+            // 10, 10 and 5.
+            var currentCount = Math.Min(PAGE_COUNT, raritys - indexCount);
 
 			var pageUnits = new MasterDataTable.UnitUnit[currentCount];
 
@@ -159,18 +159,18 @@ public class Gacha0069Menu : Gacha0069MenuBase {
         yield break;
     }
     /// <summary>
-    /// Shows a probability as "f%" in the label picked by its position, 0 to 2. Later positions are
-    /// ignored.
+    /// Shows a probability as "f%" in the label of its rarity, 0 to 2 for star 3 to 5. Other values
+    /// are ignored.
     /// </summary>
     public IEnumerator InitPercentage(float f, int count)
     {
         var percentage = f.ToString() + "%";
         if (count == 0) {
-            TxtDescription06.SetTextLargeNumber(percentage);
-        } else if (count == 1) {
-            TxtDescription03.SetTextLargeNumber(percentage);
-        } else if (count == 2) {
             TxtDescription09.SetTextLargeNumber(percentage);
+        } else if (count == 1) {
+            TxtDescription06.SetTextLargeNumber(percentage);
+        } else if (count == 2) {
+            TxtDescription03.SetTextLargeNumber(percentage);
         }
         yield break;
     }

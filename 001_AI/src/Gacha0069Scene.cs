@@ -63,22 +63,20 @@ public class Gacha0069Scene : NGSceneBase {
         yield return menu.GetComponent<Gacha0069Menu>().InitSceneAsync(unitRarity5, 3);
         Container[3].isActive = false;
 
-        // The combined container is filled with the star-5 list and left active. Passing 0 means
+        // The combined container is filled with all the units and left active. Passing 0 means
         // no count label is set.
         Container[0].isActive = true;
         menu.indicator = Container[0].GetComponent<NGHorizontalScrollParts>();
-        yield return menu.GetComponent<Gacha0069Menu>().InitSceneAsync(unitRarity5, 0);
+        yield return menu.GetComponent<Gacha0069Menu>().InitSceneAsync(units.ToArray(), 0);
 
-        var count = 0;
-        // Probabilities are applied in the order the deck lists them. Only the first three reach a
-        // label.
+        // Each probability goes to the label of its rarity: rarity.index 2 to 4 (star 3 to 5) give
+        // 0 to 2. Rarities below star 3 reach no label.
         foreach (var gmdp in gmd.probabilities)
         {
             Debug.LogWarning(gmdp.rarity_id);
             Debug.LogWarning(gmdp.probability);
 
-            yield return menu.InitPercentage(gmdp.probability, count);
-            count++;
+            yield return menu.InitPercentage(gmdp.probability, MasterData.UnitRarity[gmdp.rarity_id].index - 2);
         }
 
         StartCoroutine(menu.InitAsync());

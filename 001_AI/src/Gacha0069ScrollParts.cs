@@ -20,7 +20,7 @@ public class Gacha0069ScrollParts : MonoBehaviour
         if (unitIconNormal == null)
         {
 
-            Future<GameObject> unitIconNormalF = Res.Icons.UniqueIconPrefab.Load<GameObject>();
+            Future<GameObject> unitIconNormalF = Res.Prefabs.UnitIcon.normal.Load<GameObject>();
             yield return unitIconNormalF.Wait();
             unitIconNormal = unitIconNormalF.Result;
         }
