@@ -85,7 +85,7 @@ public class Guide01121Menu : Guide01121MenuBase
     }
 
     /// <summary>
-    /// Must run after setPrefabs. Each call clones new icons without removing earlier ones.
+    /// Must run after setPrefabs. The icons are cloned on the first call and reused on later ones.
     /// </summary>
     public void setCharacterData(MasterDataTable.UnitUnit unit)
     {
@@ -93,9 +93,9 @@ public class Guide01121Menu : Guide01121MenuBase
 
         TxtTitle30.SetTextLargeNumber(targetUnit.name);
 
-        goWeaponType = createIcon(weaponTypeIconPrefab,weaponTypeIconParent);
+        if (goWeaponType == null) goWeaponType = createIcon(weaponTypeIconPrefab,weaponTypeIconParent);
         goWeaponType.GetComponent<GearKindIcon>().Init(unit.kind);
-        rarityStarsType = createIcon(rarityStarsTypeIconPrefab, rarityStarsTypeIconParent);
+        if (rarityStarsType == null) rarityStarsType = createIcon(rarityStarsTypeIconPrefab, rarityStarsTypeIconParent);
         rarityStarsType.GetComponent<RarityStarsIcon>().Init(targetUnit.rarity);
 
         // D3 pads the number to three digits, so 7 becomes "NO.007", and larger values print in
@@ -126,12 +126,13 @@ public class Guide01121Menu : Guide01121MenuBase
 
 
     /// <summary>
-    /// Needs targetUnit to be set first by setCharacterData.
+    /// Needs targetUnit to be set first by setCharacterData. The picture replaces an earlier one.
     /// </summary>
     public IEnumerator SetCharacterLargeImage()
     {             
         Future<GameObject> goFuture = targetUnit.LoadMypage();
         yield return goFuture.Wait();
+        foreach (Transform old in DynCharacter.transform) Destroy(old.gameObject);
         GameObject go = goFuture.Result.Clone(DynCharacter.transform);
         yield return targetUnit.SetLargeSpriteSnap(go, 5);
     }

@@ -67,9 +67,8 @@ public class Guide01141Indicator : MonoBehaviour {
 		UILabelExtension.SetTextLargeNumber(TxtCritical, gear.critical);
 		UILabelExtension.SetTextLargeNumber(TxtEvasion, string.Empty);
 
-		// Each call clones a new icon under the parent; calling this again for another gear adds a
-		// second icon rather than replacing the first.
-		goWeaponType = createIcon( weaponTypeIconPrefab , weaponTypeIconParent ) ;
+		// The icon is cloned under the parent on the first call; a call for another gear reuses it.
+		if( goWeaponType == null ) goWeaponType = createIcon( weaponTypeIconPrefab , weaponTypeIconParent ) ;
 		goWeaponType.GetComponent<GearKindIcon>().Init( gear.kind ) ;
 	}
 

@@ -85,10 +85,10 @@ public class Guide01141Menu : Guide01141MenuBase {
 		// Pads the ID to at least three digits, e.g. 7 gives "NO.007".
 		UILabelExtension.SetTextLargeNumber(TxtNumber18, string.Format("NO.{0:D3}", targetGear.ID));
 
-		goWeaponType = createIcon( weaponTypeIconPrefab , weaponTypeIconParent ) ;
+		if( goWeaponType == null ) goWeaponType = createIcon( weaponTypeIconPrefab , weaponTypeIconParent ) ;
 		goWeaponType.GetComponent<GearKindIcon>().Init( gear.kind ) ;
 
-		rarityStarsType = createIcon( rarityStarsTypeIconPrefab , rarityStarsTypeIconParent ) ;
+		if( rarityStarsType == null ) rarityStarsType = createIcon( rarityStarsTypeIconPrefab , rarityStarsTypeIconParent ) ;
 		rarityStarsType.GetComponent<RarityStarsIcon>().Init( gear.rarity ) ;
 
 
