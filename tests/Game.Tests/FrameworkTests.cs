@@ -34,6 +34,9 @@ public class FrameworkTests : GameTest
     [Theory]
     [InlineData("invite013_4", "IbtnPopupOk")]
     [InlineData("setting010_1", "IbtnBack")]
+    [InlineData("guide011_2", "Foreground")]
+    [InlineData("guide011_3", "VScrollBar")]
+    [InlineData("help015_3", "IbtnPopupOk")]
     public void MenuButtonLogsItsDefaultClick(string scene, string button)
     {
         Host.Open(scene);
