@@ -1,5 +1,6 @@
-// Stand-in for what the Unity editor does with a scene asset, for the scene stand-ins of this
-// folder: slots of an array laid out as children, and the fields the inspector sets. Not Unity's.
+// Helpers of the scene and prefab asset stand-ins of this folder, for what the Unity editor does with
+// an asset: slots of an array laid out as children, the fields the inspector sets, and the prefabs an
+// asset's fields point at. Not Unity's code nor the game's.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -27,8 +28,28 @@ public static class SceneAsset
         return slots.Select(x => x.GetComponent<T>()).ToArray();
     }
 
+    /// <summary>Sets a field of the script, public or not, in place of the blank object the loader made for it.</summary>
     public static void Set(object script, string field, object value)
     {
-        script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(script, value);
+        var f = script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        UnityEngine.Object.Destroy(f.GetValue(script) as UnityEngine.Object);
+        f.SetValue(script, value);
+    }
+
+    /// <summary>The prefab of the Res entry, loaded now.</summary>
+    public static GameObject Prefab(ResourceObject entry)
+    {
+        var prefab = entry.Load<GameObject>();
+        for (var wait = prefab.Wait(); wait.MoveNext();)
+        {
+        }
+        return prefab.Result;
+    }
+
+    /// <summary>A guide menu's gear kind and rarity icons are copies of those icons' prefabs.</summary>
+    public static void GuideIconPrefabs(Component menu)
+    {
+        Set(menu, "weaponTypeIconPrefab", Prefab(Res.Icons.GearKindIcon));
+        Set(menu, "rarityStarsTypeIconPrefab", Prefab(Res.Icons.RarityStarsIcon));
     }
 }
