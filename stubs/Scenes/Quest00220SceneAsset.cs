@@ -9,7 +9,6 @@ public static class Quest00220SceneAsset
 {
     public static void Lay(GameObject scene)
     {
-        Object.Destroy(scene.transform.Find("hscrollPrefab").gameObject);
         var card = SceneLoader.BuildAsset("hscroll", typeof(Quest00220Hscroll), typeof(TweenPosition), typeof(TweenScale));
         SceneAsset.Slots(card.transform.Find("StageNumbersParent"), "Num{0:00}", 9, typeof(UISprite));
         card.transform.Find("StageButton").gameObject.AddComponent<UISprite>();
