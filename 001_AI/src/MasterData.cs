@@ -53,6 +53,19 @@ public static class MasterData
 	public static BattleMapLandform[] BattleMapLandformList { get { return MasterDataCache.GetList("BattleMapLandform", MasterDataTable.BattleMapLandform.Parse, x => x.ID).Values.ToArray(); } }
 	public static Dictionary<int, BattleLandform> BattleLandform { get { return MasterDataCache.GetList("BattleLandform", MasterDataTable.BattleLandform.Parse, x => x.ID); } }
 	public static BattleLandform[] BattleLandformList { get { return BattleLandform.Values.ToArray(); } }
+	public static BattleAIPattern[] BattleAIPatternList { get { return MasterDataCache.GetList("BattleAIPattern", MasterDataTable.BattleAIPattern.Parse, x => x.ID).Values.ToArray(); } }
+
+	/// <summary>Loads the stage's enemies and gives them; one file holds every stage's, read once.</summary>
+	public static BattleStageEnemy[] LoadBattleStageEnemy(BattleStage stage)
+	{
+		return BattleStageEnemyList.Where(x => x.stage_BattleStage == stage.ID).ToArray();
+	}
+
+	/// <summary>Loads the map's panels and gives them; one file holds every map's, read once.</summary>
+	public static BattleMapLandform[] LoadBattleMapLandform(BattleMap map)
+	{
+		return BattleMapLandformList.Where(x => x.map_BattleMap == map.ID).ToArray();
+	}
 
 	public static Dictionary<int, QuestExtraS> QuestExtraS { get { return MasterDataCache.GetList("QuestExtraS", MasterDataTable.QuestExtraS.Parse, x => x.ID); } }
 	public static QuestExtraMission[] QuestExtraMissionList { get { return MasterDataCache.GetList("QuestExtraMission", MasterDataTable.QuestExtraMission.Parse, x => x.ID).Values.ToArray(); } }

@@ -20,6 +20,12 @@ namespace MasterDataTable
 		public float hp_healing_ratio;
 		public int move_cost;
 
+		/// <summary>The increments shown for the landform: its own, as no unit changes them here.</summary>
+		public BattleLandform GetDisplayIncr()
+		{
+			return this;
+		}
+
 		public static BattleLandform Parse(List<object> row)
 		{
 			return new BattleLandform

@@ -12,6 +12,18 @@ namespace MasterDataTable
 
 		public BattleMap map { get { return MasterData.Row(MasterData.BattleMap, map_BattleMap); } }
 
+		/// <summary>The stage's enemies.</summary>
+		public BattleStageEnemy[] Enemies { get { return MasterData.LoadBattleStageEnemy(this); } }
+
+		/// <summary>Calls apply with each panel of the stage's map: its column x, row y and landform.</summary>
+		public void ApplyLandforms(Action<int, int, BattleMapLandform> apply)
+		{
+			foreach (var panel in MasterData.LoadBattleMapLandform(map))
+			{
+				apply(panel.x, panel.y, panel);
+			}
+		}
+
 		public static BattleStage Parse(List<object> row)
 		{
 			return new BattleStage

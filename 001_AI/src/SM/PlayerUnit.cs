@@ -130,6 +130,12 @@ namespace SM
 			get { return "duel_" + unit.job_UnitJob + "_" + equippedNonShieldGearOrInitial.kind_GearKind; }
 		}
 
+		/// <summary>A copy of the unit with copies of all it holds.</summary>
+		public PlayerUnit DeepCopy()
+		{
+			return GameCore.Serialization.EasySerializer.DeserializeObjectFromMemory(GameCore.Serialization.EasySerializer.SerializeObjectToMemory(this)) as PlayerUnit;
+		}
+
 		/// <summary>
 		/// An enemy of a stage as a unit: its parameters are the enemy's, it holds no gear and no
 		/// skill.
