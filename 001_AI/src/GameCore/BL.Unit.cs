@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace GameCore
 {
 	public partial class BL
@@ -39,6 +41,12 @@ namespace GameCore
 			public MasterDataTable.UnitJob job
 			{
 				get { return unit.job; }
+			}
+
+			/// <summary>The AI pattern of the unit's job: the formulas its moves and attacks are scored by.</summary>
+			public MasterDataTable.BattleAIPattern aiPattern
+			{
+				get { return MasterData.BattleAIPatternList.First(x => x.job_UnitJob == unit.job_UnitJob); }
 			}
 		}
 	}

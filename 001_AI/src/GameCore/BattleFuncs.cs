@@ -7,12 +7,31 @@ namespace GameCore
 {
 	/// <summary>
 	/// The battle's rules: how often a unit strikes, the ways it can attack a unit in range, the
-	/// counter, and the duel itself.
+	/// counter, and the duel itself; where a unit can move and attack on the field of the battle
+	/// set in environment.
 	/// </summary>
 	public static class BattleFuncs
 	{
 		/// <summary>A critical hit deals this many times the damage.</summary>
 		private const int CRITICAL_RATE = 3;
+
+		/// <summary>The battle the field rules work on.</summary>
+		public static readonly Environment environment = new Environment();
+
+		public class Environment
+		{
+			private BL core;
+
+			public void Reset(BL core)
+			{
+				this.core = core;
+			}
+
+			public BL Get()
+			{
+				return core;
+			}
+		}
 
 		/// <summary>Strikes a duel: the highest "attack_count" of the unit's skill effects, else one.</summary>
 		public static int attackCount(BL.Unit unit)
@@ -27,7 +46,7 @@ namespace GameCore
 		}
 
 		/// <summary>Panels apart, across and along.</summary>
-		private static int distance(BL.Panel a, BL.Panel b)
+		public static int distance(BL.Panel a, BL.Panel b)
 		{
 			return Math.Abs(a.row - b.row) + Math.Abs(a.column - b.column);
 		}
@@ -59,6 +78,68 @@ namespace GameCore
 		public static AttackStatus getCounterAttack(BL.Unit attack, BL.Panel attackPanel, BL.Unit[] attackNeighbors, BL.Unit defense, BL.Panel defensePanel, BL.Unit[] defenseNeighbors, bool isAttack = false, bool isColosseum = false)
 		{
 			return getAttackStatusArray(defense, defensePanel, defenseNeighbors, attack, attackPanel, attackNeighbors, isAttack, isColosseum).FirstOrDefault();
+		}
+
+		/// <summary>The defender's counter against the attacker, each where it stands, with the units beside them.</summary>
+		public static AttackStatus getCounterAttack(BL.UnitPosition attack, BL.UnitPosition defense)
+		{
+			var env = environment.Get();
+			return getCounterAttack(attack.unit, env.getFieldPanel(attack.row, attack.column), getNeighbors(attack, false).Select(x => x.unit).ToArray(), defense.unit, env.getFieldPanel(defense.row, defense.column), getNeighbors(defense, false).Select(x => x.unit).ToArray());
+		}
+
+		/// <summary>
+		/// The panels the unit can reach from row, column with its move: entering a panel takes its
+		/// landform's move cost, and the blocking panels (null for those of the other sides' living
+		/// units) cannot be entered. The start is among them.
+		/// </summary>
+		public static List<BL.Panel> createMovePanels(int row, int column, int move, BL.Unit unit, IEnumerable<BL.Panel> blockPanels)
+		{
+			var env = environment.Get();
+			var blocks = new HashSet<BL.Panel>(blockPanels ?? env.unitPositions.value.Where(x => x.unit.hp > 0 && env.getForceID(x.unit) != env.getForceID(unit)).Select(x => env.getFieldPanel(x.row, x.column)));
+			var costs = new Dictionary<BL.Panel, int> { { env.getFieldPanel(row, column), 0 } };
+			var open = new Queue<BL.Panel>(costs.Keys);
+			while (open.Count > 0)
+			{
+				var panel = open.Dequeue();
+				foreach (var next in env.panels.Cast<BL.Panel>().Where(x => distance(x, panel) == 1 && !blocks.Contains(x)))
+				{
+					var cost = costs[panel] + next.landform.move_cost;
+					if (cost <= move && (!costs.ContainsKey(next) || cost < costs[next]))
+					{
+						costs[next] = cost;
+						open.Enqueue(next);
+					}
+				}
+			}
+			return costs.Keys.ToList();
+		}
+
+		/// <summary>The panels the unit can stop on: those no other living unit stands on.</summary>
+		public static List<BL.Panel> moveCompletePanels(List<BL.Panel> panels, BL.Unit unit)
+		{
+			var env = environment.Get();
+			return panels.Except(env.unitPositions.value.Where(x => x.unit != unit && x.unit.hp > 0).Select(x => env.getFieldPanel(x.row, x.column))).ToList();
+		}
+
+		/// <summary>
+		/// The living units of the unit's side on the four panels beside it; isAI takes the places
+		/// the AI sees them at, else those on the field.
+		/// </summary>
+		public static List<BL.UnitPosition> getNeighbors(BL.UnitPosition unitPosition, bool isAI)
+		{
+			var env = environment.Get();
+			Func<BL.UnitPosition, BL.Panel> at = x => isAI ? env.getFieldPanel(env.getAIUnit(x.unit)) : env.getFieldPanel(x.row, x.column);
+			return env.unitPositions.value.Where(x => x != unitPosition && x.unit.hp > 0 && env.getForceID(x.unit) == env.getForceID(unitPosition.unit) && distance(at(x), at(unitPosition)) == 1).ToList();
+		}
+
+		/// <summary>The panels the unit can attack after a move, with its weapon or a magic bullet.</summary>
+		public static HashSet<BL.Panel> attackPanels(BL.UnitPosition unitPosition)
+		{
+			var env = environment.Get();
+			var unit = unitPosition.unit;
+			var from = moveCompletePanels(createMovePanels(unitPosition.row, unitPosition.column, unit.parameter.Move, unit, null), unit);
+			var ranges = unit.magicBullets.Select(x => new[] { x.minRange, x.maxRange }).Concat(new[] { new[] { unit.weapon.gear.min_range, unit.weapon.gear.max_range } }).ToArray();
+			return new HashSet<BL.Panel>(env.panels.Cast<BL.Panel>().Where(p => from.Any(f => ranges.Any(r => r[0] <= distance(f, p) && distance(f, p) <= r[1]))));
 		}
 
 		/// <summary>
