@@ -15,19 +15,20 @@ namespace UnityEngine
         /// <summary>
         /// Loads the scene: "guide011_2_1" holds Guide01121Scene and Guide01121Menu (else
         /// Guide01121MenuBase); a name that is itself a script's name (a debug screen) holds that
-        /// script; any other name loads empty and is logged. What the fields cannot tell (slots of
-        /// an array, scripts on child objects) is laid out by the scene's stand-in asset in
-        /// stubs/Scenes, a static class Guide01121SceneAsset with Lay(GameObject scene), if any.
+        /// script. What the fields cannot tell (slots of an array, scripts on child objects, the
+        /// scripts of a scene with no class) is laid out by the scene's stand-in asset in
+        /// stubs/Scenes, a static class Guide01121SceneAsset with Lay(GameObject scene), if any; a
+        /// name with neither loads empty and is logged.
         /// </summary>
         public static GameObject Load(string sceneName)
         {
             var types = ScriptsOf(sceneName);
-            if (types.Length == 0)
+            var asset = Type.GetType(BaseName(sceneName) + "SceneAsset");
+            if (types.Length == 0 && asset == null)
             {
                 Debug.Log("SceneLoader: " + sceneName + " has no scene class in this program; loaded empty");
             }
             var go = Make(sceneName, types);
-            var asset = Type.GetType(BaseName(sceneName) + "SceneAsset");
             if (asset != null)
             {
                 asset.GetMethod("Lay").Invoke(null, new object[] { go });
