@@ -122,13 +122,11 @@ public class AiTest : MonoBehaviour
 
     private void OnGUI()
     {
-        // The label is rebuilt on each OnGUI pass, so it shows only the waits logged since the
-        // last one.
-        stateReset();
-        
         if (!check())
         {
+            // The label shows the waits logged since the last pass, then starts anew.
             GUILayout.Label(stateLabel);
+            stateReset();
             return;
         }
         

@@ -113,14 +113,6 @@ public class AiTestRender
 		panelWidth = env.getFieldWidth();
 		panelHeight = env.getFieldHeight();
 
-		// The cache is rebuilt only when the AI unit revision moved or the selected index differs
-		// from the one it was built for, so a stage switch with the same revision and index keeps
-		// the old grid strings.
-		if (panelCache == null || panelCache.IsNeedUpdate(panelSelectedIndex))
-		{
-			panelCache = calcPanels();
-		}
-
 		aiUnitPositions = env.aiUnitPositions.value ?? new List<BL.AIUnit>();
 		aiAttackers = env.aiUnits.value ?? new List<BL.AIUnit>();
 		// Defenders are whatever getTargetAIUnits returns for the first attacker; with no AI units
@@ -135,6 +127,10 @@ public class AiTestRender
 		{
 			unitIds[up.unit] = ++idSeq;
 		}
+
+		// The grid is rebuilt from this stage's lists, with no unit of the old stage selected.
+		selectAiUnit = null;
+		panelCache = calcPanels();
 	}
 
 	public BL.AIUnit GetCurrentAiUnit()
@@ -394,8 +390,7 @@ public class AiTestRender
 	private PanelCache calcPanels()
 	{
 		// Cells start null and stay null unless a living unit or a score is written;
-		// writeBattlePanel compares against the empty string, so a null cell gets a leading
-		// newline before its attack score.
+		// writeBattlePanel puts no newline before the attack score of an empty cell.
 		var panels = new string[panelWidth * panelHeight];
 		
 		foreach (var panel in aiUnitPositions)
@@ -535,6 +530,7 @@ public class AiTestRender
 	private void writeBattlePanel(string[] panels, List<BL.Panel> completePanels)
 	{
 		var temp = new Dictionary<int, string>();
+		var best = new Dictionary<int, float>();
 
 		var scorer = getAIScorer();
 
@@ -570,8 +566,11 @@ public class AiTestRender
 					var str = score + " " + (attack.magicBullet != null ? attack.magicBullet.name : selectAiUnit.unitPosition.unit.weapon.gear.name);
 
 					// パネルに書きこむ野郎は一番スコアが良いやつ
-					var wk = temp.ContainsKey(key) ? temp[key] : string.Empty;
-					temp[key] = str.CompareTo(wk) > 0 ? str : wk;
+					if (!best.ContainsKey(key) || score > best[key])
+					{
+						best[key] = score;
+						temp[key] = str;
+					}
 				}
 			}
 		}
@@ -579,7 +578,7 @@ public class AiTestRender
 		// パネルに表示
 		foreach(var kv in temp)
 		{
-			panels[kv.Key] = panels[kv.Key] + (panels[kv.Key] == string.Empty ? string.Empty : "\n") + kv.Value;
+			panels[kv.Key] = panels[kv.Key] + (string.IsNullOrEmpty(panels[kv.Key]) ? string.Empty : "\n") + kv.Value;
 		}
 	}
 
