@@ -8,10 +8,15 @@ using UnityEngine;
 
 public static class Host
 {
-    /// <summary>Starts the game server stand-in, once per process, and points the game's setting at it.</summary>
+    /// <summary>
+    /// Starts the game server stand-in, once per process, and points the game's setting at it; puts
+    /// the spreadsheet program's stand-in (excel/excel.exe here) on the PATH.
+    /// </summary>
     static Host()
     {
         System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", GameServer.Start());
+        var excel = System.IO.Path.Combine(System.AppContext.BaseDirectory, "excel");
+        System.Environment.SetEnvironmentVariable("PATH", excel + System.IO.Path.PathSeparator + System.Environment.GetEnvironmentVariable("PATH"));
     }
 
     /// <summary>A new run: the game's start, to its end (the first screen up).</summary>
@@ -22,10 +27,23 @@ public static class Host
         Engine.RunUntil(() => GameStart.isStarted);
     }
 
-    /// <summary>Changes to the scene, a scene name or a debug screen's class name, and settles.</summary>
+    /// <summary>
+    /// Changes to the scene, a scene name or a debug screen's class name, and settles. A debug
+    /// screen that is no NGSceneBase is a Unity scene of its own, opened beside the managers as
+    /// Unity opens it: the screen shown is dropped, and NGSceneManager does not hold the debug screen.
+    /// </summary>
     public static void Open(string scene)
     {
-        Singleton<NGSceneManager>.GetInstance().changeScene(scene);
+        var scripts = SceneLoader.ScriptsOf(scene);
+        if (scripts.Length == 1 && scripts[0].Name == scene && !typeof(NGSceneBase).IsAssignableFrom(scripts[0]))
+        {
+            Singleton<NGSceneManager>.GetInstance().destroyCurrentScene();
+            Application.LoadLevelAdditive(scene);
+        }
+        else
+        {
+            Singleton<NGSceneManager>.GetInstance().changeScene(scene);
+        }
         Settle();
     }
 

@@ -48,6 +48,7 @@ namespace UnityEngine
         private static readonly Queue<KeyValuePair<bool, string>> input = new Queue<KeyValuePair<bool, string>>();
         private static List<string> frame = new List<string>();
         private static List<string> row;
+        private static int rowDepth;
 
         public static GUISkin skin { get; private set; } = new GUISkin();
         public static Color backgroundColor { get; set; }
@@ -77,6 +78,7 @@ namespace UnityEngine
         {
             frame = new List<string>();
             row = null;
+            rowDepth = 0;
         }
 
         internal static void EndFrame()
@@ -104,18 +106,22 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A horizontal group; one inside another goes on the outer one's line.</summary>
         internal static void BeginRow()
         {
-            row = new List<string>();
+            if (rowDepth++ == 0)
+            {
+                row = new List<string>();
+            }
         }
 
         internal static void EndRow()
         {
-            if (row != null)
+            if (rowDepth > 0 && --rowDepth == 0)
             {
                 frame.Add(string.Join(" | ", row));
+                row = null;
             }
-            row = null;
         }
 
         /// <summary>True, once, when the head of the queue is a click on one of these texts.</summary>
