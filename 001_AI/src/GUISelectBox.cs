@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// A debug screen's pick list (IMGUI): a button with its label opens or closes the list, the item
-/// chosen is shown beside it; in the open list a click on another item chooses it and closes it.
+/// chosen is shown beside it; in the open list a click on an item chooses it and closes it.
 /// </summary>
 public class GUISelectBox<T>
 {
@@ -35,14 +35,16 @@ public class GUISelectBox<T>
         {
             return;
         }
-        int clicked = GUILayout.SelectionGrid(selected, texts, 1);
-        if (clicked != selected)
+        for (int i = 0; i < items.Length; i++)
         {
-            selected = clicked;
-            isOpen = false;
-            if (onChange != null)
+            if (GUILayout.Button(texts[i]))
             {
-                onChange(items[selected]);
+                selected = i;
+                isOpen = false;
+                if (onChange != null)
+                {
+                    onChange(items[i]);
+                }
             }
         }
     }

@@ -129,6 +129,20 @@ public class AiTests : GameTest
         Assert.Contains(" - distance,", lines.Skip(headers[0]).TakeWhile(x => x != "").Select(x => x.Substring(0, x.IndexOf(',') + 1)));
     }
 
+    [Fact]
+    public void TheAiChosenInItsBoxIsTheOneAiScoringExports()
+    {
+        Host.Press("AI Scoring");
+        int simple = File.ReadAllLines(Application.temporaryCachePath + "/ai.csv").Count(x => x.EndsWith("CounterAttackCount"));
+        Host.Press("AI");
+        Host.Press("WorkList");
+        Host.Press("AI Scoring");
+        int workList = File.ReadAllLines(Application.temporaryCachePath + "/ai.csv").Count(x => x.EndsWith("CounterAttackCount"));
+
+        Assert.Equal(5, simple);
+        Assert.True(workList > simple);
+    }
+
     [Theory]
     [InlineData(2, 3, true, true)]
     [InlineData(2, 4, false, false)]
