@@ -32,7 +32,7 @@ public static class Host
     /// screen that is no NGSceneBase is a Unity scene of its own, opened beside the managers as
     /// Unity opens it: the screen shown is dropped, and NGSceneManager does not hold the debug screen.
     /// </summary>
-    public static void Open(string scene)
+    public static void Open(string scene, params object[] args)
     {
         var scripts = SceneLoader.ScriptsOf(scene);
         if (scripts.Length == 1 && scripts[0].Name == scene && !typeof(NGSceneBase).IsAssignableFrom(scripts[0]))
@@ -42,9 +42,22 @@ public static class Host
         }
         else
         {
-            Singleton<NGSceneManager>.GetInstance().changeScene(scene);
+            Singleton<NGSceneManager>.GetInstance().changeScene(scene, false, args);
         }
         Settle();
+    }
+
+    /// <summary>
+    /// A scene argument written "Table=id" (UnitUnit=1001, GearGear=112): that master data row, as
+    /// the screen that opens the scene passes it; null when the text is none.
+    /// </summary>
+    public static object SceneArgument(string text)
+    {
+        var parts = text.Split('=');
+        var table = parts.Length == 2 ? typeof(MasterData).GetProperty(parts[0]) : null;
+        var rows = table == null ? null : table.GetValue(null) as IDictionary;
+        int id;
+        return rows != null && int.TryParse(parts[1], out id) ? rows[id] : null;
     }
 
     /// <summary>

@@ -1,8 +1,9 @@
-// dotnet run --project example -- [scene] [button | text=... ...]   or   -- payment (PaymentExample)
-// Starts the game, changes to the scene named (a scene name, or a debug screen's class name), shows
-// the screen, then for each further argument presses that button or types that text and shows it
-// again.
+// dotnet run --project example -- [scene [Table=id ...]] [button | text=... ...]   or   -- payment (PaymentExample)
+// Starts the game, changes to the scene named (a scene name, or a debug screen's class name) with the
+// master data rows named after it (UnitUnit=1001) as its arguments, shows the screen, then for each
+// further argument presses that button or types that text and shows it again.
 using System;
+using System.Collections.Generic;
 
 public static class Program
 {
@@ -14,12 +15,18 @@ public static class Program
             PaymentExample.Run();
             return;
         }
+        int next = 1;
+        var sceneArgs = new List<object>();
+        for (object arg; next < args.Length && (arg = Host.SceneArgument(args[next])) != null; next++)
+        {
+            sceneArgs.Add(arg);
+        }
         if (args.Length > 0)
         {
-            Host.Open(args[0]);
+            Host.Open(args[0], sceneArgs.ToArray());
         }
         Console.Write(Host.Screen());
-        for (int i = 1; i < args.Length; i++)
+        for (int i = next; i < args.Length; i++)
         {
             Console.WriteLine("> " + args[i]);
             Host.Press(args[i]);
