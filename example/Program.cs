@@ -21,7 +21,8 @@ public static class Program
         {
             sceneArgs.Add(arg);
         }
-        if (args.Length > 0)
+        // The first screen of the start (the login bonus) is named to press its buttons: it stays.
+        if (args.Length > 0 && (args[0] != Singleton<NGSceneManager>.GetInstance().sceneName || sceneArgs.Count > 0))
         {
             Host.Open(args[0], sceneArgs.ToArray());
         }
