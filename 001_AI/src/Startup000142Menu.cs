@@ -608,12 +608,12 @@ public class Startup000142Menu : Startup000142MenuBase
 
             // Catches up past-day stamps that the timer has not yet placed, filling slots from
             // count up to the day before today.
-            while (count < loginTotalDay - 1)
-            {
-                GameObject stamp = finishStamp.Clone(listIcons[count].transform);
-                stampList.Add(stamp);
-                count++;
-            }
+                while (count < loginTotalDay - 1)
+                {
+                    GameObject stamp = finishStamp.Clone(listIcons[count].transform);
+                    stampList.Add(stamp);
+                    count++;
+                }
 
             count = 0;
             // Today's stamp goes on slot loginTotalDay - 1, so loginTotalDay must be between 1 and
