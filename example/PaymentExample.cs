@@ -21,20 +21,20 @@ public static class PaymentExample
         PaymentKit.EventListener = listener;
         Client.Listener = listener;
         PaymentKit.InitAndroid("example-public-key");
-        Host.Settle();
+        Engine.Run(2);
         PaymentKit.RequestProductDetails(new[] { "coin_4800", "coin_500" });
-        Host.Settle();
+        Engine.Run(2);
         PaymentKit.StartPayment("coin_4800");
-        Host.Settle();
+        Engine.Run(2);
         PaymentKit.ResumePayment();
-        Host.Settle();
+        Engine.Run(2);
         Client.SetUserAgent("example");
         Client.SendAge(Url, Token, 2012, 4, 1);
-        Host.Settle();
+        Engine.Run(2);
         Client.SendChargeLimit(Url, Token, "JPY", new double[] { 120, 4800, 9800 });
-        Host.Settle();
+        Engine.Run(2);
         Client.SendVerify(Url, Token, IntPtr.Zero, listener.products);
-        Host.Settle();
+        Engine.Run(2);
     }
 
     /// <summary>

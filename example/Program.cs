@@ -4,17 +4,19 @@
 // further argument presses that button or types that text and shows it again.
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 public static class Program
 {
     public static void Main(string[] args)
     {
-        Host.Start();
         if (args.Length > 0 && args[0] == "payment")
         {
+            Engine.Reset();
             PaymentExample.Run();
             return;
         }
+        Host.Start();
         int next = 1;
         var sceneArgs = new List<object>();
         for (object arg; next < args.Length && (arg = Host.SceneArgument(args[next])) != null; next++)
