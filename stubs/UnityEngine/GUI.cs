@@ -184,11 +184,6 @@ namespace UnityEngine
             return text;
         }
 
-        public static string TextField(string text, params GUILayoutOption[] options)
-        {
-            return TextArea(text, options);
-        }
-
         /// <summary>The cell clicked, else the one selected; the selected cell is shown starred.</summary>
         public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options)
         {

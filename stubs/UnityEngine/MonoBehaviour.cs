@@ -20,19 +20,9 @@ namespace UnityEngine
         internal bool onEnabled;
         internal bool started;
 
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Engine.Start(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopAll(this);
         }
 
         internal void ResetState()
@@ -95,11 +85,6 @@ namespace UnityEngine
             {
                 StartCoroutine((IEnumerator)result);
             }
-        }
-
-        internal static bool Has(Type type, string name)
-        {
-            return Find(type, name) != null;
         }
 
         private static MethodInfo Find(Type type, string name)

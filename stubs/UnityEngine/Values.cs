@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's value types and maths (Vector2/3, Quaternion, Color, Rect, Mathf,
+// Stand-in for the Unity engine's value types and maths (Vector2/3, Color, Rect, Mathf,
 // Random), only what the game's scripts call. Not Unity's code.
 using System;
 
@@ -97,19 +97,6 @@ namespace UnityEngine
         public override string ToString()
         {
             return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
-        }
-    }
-
-    public struct Quaternion
-    {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
-
-        public static Quaternion identity
-        {
-            get { return new Quaternion { w = 1f }; }
         }
     }
 
