@@ -105,7 +105,7 @@ public class DuelTestScript : NGSceneBase {
         // An empty magic-bullet array: test units never carry magic bullets.
         beUnit.magicBullets = new MagicBullet[0];
 		SM.PlayerUnit[] playerUnits = SMManager.Get<SM.PlayerUnit[]>();
-		SM.PlayerUnit copyPlayerUnit = GameCore.Serialization.EasySerializer.DeserializeObjectFromMemory(GameCore.Serialization.EasySerializer.SerializeObjectToMemory(playerUnits[0])) as SM.PlayerUnit;
+		SM.PlayerUnit copyPlayerUnit = playerUnits[0].DeepCopy();
 		copyPlayerUnit._unit = unitId;
 		copyPlayerUnit.primary_equipped_gear = new SM.PlayerItem() { entity_id = gear.ID, gear_level = 1 };
 		beUnit.playerUnit = copyPlayerUnit;
