@@ -19,12 +19,13 @@ public static class Host
         System.Environment.SetEnvironmentVariable("PATH", excel + System.IO.Path.PathSeparator + System.Environment.GetEnvironmentVariable("PATH"));
     }
 
-    /// <summary>A new run: the game's start, to its end (the first screen up).</summary>
+    /// <summary>A new run: the game's start, to its end, and the first screen's frames, as a player sees it.</summary>
     public static void Start()
     {
         Engine.Reset();
         GameStart.Boot();
         Engine.RunUntil(() => GameStart.isStarted);
+        Settle();
     }
 
     /// <summary>

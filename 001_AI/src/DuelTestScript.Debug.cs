@@ -169,8 +169,8 @@ public class DuelTestScript : NGSceneBase {
         renderBattle("* defense", defenseParam, defenseParams);
 
         GUILayout.Label("--- turns("+ duelResult.turns.Length +") ---");
-        GUILayout.Label("attackStatus: " + attackStatus.attack);
-        GUILayout.Label("defenseStatus: " + defenseStatus.attack);
+        GUILayout.Label("attackStatus: " + (attackStatus != null ? attackStatus.attack.ToString() : "none"));
+        GUILayout.Label("defenseStatus: " + (defenseStatus != null ? defenseStatus.attack.ToString() : "none"));
         // Each turn reads like "> hit(12)  Critical down": ">" is the attacker, "<" is the
         // counter.
         foreach (var t in duelResult.turns) {

@@ -20,19 +20,20 @@ public class GameStart : MonoBehaviour
 
     /// <summary>
     /// The constants from master data, the player's data from the server (the web queue's worker
-    /// runs on this object), then the login bonus when one is pending, up on the screen.
+    /// runs on this object), then the login bonus when one is pending, else mypage, up on the screen.
     /// </summary>
     private IEnumerator Start()
     {
         GameCore.Consts.Update(MasterData.ConstsConstsList);
         StartCoroutine(WebQueue.RunWorker());
         yield return WebAPI.HomeHome().Wait();
-        if (Singleton<NGGameDataManager>.GetInstance().InfoOrLoginBonusJump())
+        if (!Singleton<NGGameDataManager>.GetInstance().InfoOrLoginBonusJump())
         {
-            while (!Singleton<NGSceneManager>.GetInstance().isSceneInitialized)
-            {
-                yield return null;
-            }
+            Singleton<NGSceneManager>.GetInstance().changeScene("mypage", false, new object[0]);
+        }
+        while (!Singleton<NGSceneManager>.GetInstance().isSceneInitialized)
+        {
+            yield return null;
         }
         isStarted = true;
     }

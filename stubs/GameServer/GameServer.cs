@@ -12,10 +12,13 @@ using Newtonsoft.Json.Linq;
 
 public static class GameServer
 {
-    /// <summary>Starts answering on a free port of 127.0.0.1 and returns the server's URL.</summary>
-    public static string Start()
+    /// <summary>
+    /// Starts answering on a free port of 127.0.0.1 from the player data given, else from
+    /// player.json, and returns the server's URL.
+    /// </summary>
+    public static string Start(JObject data = null)
     {
-        var data = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(GameServer).Assembly.Location), "player.json")));
+        data = data ?? JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(GameServer).Assembly.Location), "player.json")));
         var free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         var url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";

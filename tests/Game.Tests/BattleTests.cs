@@ -103,6 +103,16 @@ public class BattleTests : GameTest
         Assert.Equal(1014, duel.result.attack.playerUnit.unit.ID);
         Assert.Equal(1100002, duel.env.stage.stage.ID);
         Assert.NotNull(LightmapSettings.lightmaps.Single().lightmapFar);
+
+        // Back on the screen, its choices kept, ベル takes a shortbow and アリス a bronze sword, which
+        // does not reach 2 panels: no counter, and ベル's shot still drawn.
+        Host.Open("DuelTestScript");
+        Pick("wepon", "107 ショートボウ 5 2-2");
+        Pick("counter", "101 ブロンズソード 1-1");
+        Host.Press("recalculation parameter");
+
+        var turns = GUI.Drawn.SkipWhile(x => x != "label: --- turns(1) ---").ToList();
+        Assert.Equal(new[] { "label: attackStatus: 10", "label: defenseStatus: none", "label: > miss " }, turns.Skip(1));
     }
 
     [Fact]

@@ -17,10 +17,28 @@ public class ServerTests : GameTest
         return future.Result;
     }
 
-    [Fact]
-    public void TheStartFillsThePlayerDataFromTheServerAndShowsThePendingLoginBonusOnce()
+    [Theory]
+    [InlineData(true, "startup000_14_2")]
+    [InlineData(false, "mypage")]
+    public void TheStartFillsThePlayerDataFromTheServerAndShowsThePendingLoginBonusOnceElseMypage(bool pending, string scene)
     {
-        Assert.Equal("startup000_14_2", Scenes.sceneName);
+        if (!pending)
+        {
+            // The same player with no login bonus pending, on a server of its own.
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "player.json")));
+            data["home_home"]["player_login_bonus"].Parent.Remove();
+            var url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", GameServer.Start(data));
+            try
+            {
+                Host.Start();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
+            }
+        }
+        Assert.Equal(scene, Scenes.sceneName);
         Assert.Null(SMManager.Get<SM.PlayerLoginBonus>());
         Assert.Equal((int)home["player"]["ap"], SMManager.Get<SM.Player>().ap);
         var units = SMManager.Get<SM.PlayerUnit[]>();
