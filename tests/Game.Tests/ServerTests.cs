@@ -7,8 +7,9 @@ using Xunit;
 
 public class ServerTests : GameTest
 {
-    /// <summary>The home answer in the server stand-in's player-data file.</summary>
-    private static readonly JToken home = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "player.json")))["home_home"];
+    /// <summary>The server stand-in's player-data file, and the home answer in it.</summary>
+    private static readonly JObject file = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "player.json")));
+    private static readonly JToken home = file["home_home"];
 
     private static T Wait<T>(Future<T> future) where T : class
     {
@@ -25,7 +26,7 @@ public class ServerTests : GameTest
         if (!pending)
         {
             // The same player with no login bonus pending, on a server of its own.
-            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "player.json")));
+            var data = (JObject)file.DeepClone();
             data["home_home"]["player_login_bonus"].Parent.Remove();
             var url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", GameServer.Start(data));
