@@ -189,6 +189,8 @@ public class AiTest : MonoBehaviour
         isWaitChangeScene = true;
         // Waits a frame so OnGUI sees isWaitChangeScene before the scene is torn down.
         yield return null;
+        // With no battle manager, one is added to the Managers object, where the game puts it.
+        if (Singleton<NGBattleManager>.GetInstance() == null) Singleton<NGSceneManager>.GetInstance().gameObject.AddComponent<NGBattleManager>();
         Singleton<NGBattleManager>.GetInstance().isBattleEnable = false;
         Singleton<NGSceneManager>.GetInstance().destroyCurrentScene();
         // Switches to the empty scene first so the battle can start clean; the loop then waits for

@@ -725,8 +725,9 @@ public class AiTestRender
 		// The process is found by the bare executable name through the search path; Start throws
 		// if no such program can be launched, and nothing waits for it to exit.
 		info.FileName = "excel.exe";
-		info.Arguments = path;
+		info.Arguments = "\"" + path + "\"";
 		process.StartInfo = info;
 		process.Start();
+		process.Dispose();
 	}
 }

@@ -151,8 +151,8 @@ public class CalcUnitParameter
 		/// <summary> 演算子 </summary>
 		public static BattleParameter operator +(BattleParameter a, BattleParameter b)
 		{
-			// DamageRate is added like the other fields and then passed through the constructor's
-			// range handling rather than kept as a raw sum.
+			// DamageRate is a rate, so the rates multiply, then pass through the constructor's
+			// range handling.
 			return new BattleParameter(a.Name + "__" + b.Name,
 				a.PhysicalAttack + b.PhysicalAttack,
 				a.PhysicalDefense + b.PhysicalDefense,
@@ -162,7 +162,7 @@ public class CalcUnitParameter
 				a.Eva + b.Eva,
 				a.CriticalHit + b.CriticalHit,
 				a.CriticalEva + b.CriticalEva,
-				a.DamageRate + b.DamageRate);
+				a.DamageRate * b.DamageRate);
 		}
 
 	}

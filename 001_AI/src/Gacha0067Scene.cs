@@ -49,13 +49,13 @@ public partial class Gacha0067Scene : NGSceneBase
                 PickUpUnitIDList.Add((int)newentitie.reward_id);
             }
         }
-        // An empty list is only logged; Random.Range(0, 0) then returns 0 and the index below
-        // throws.
+        // An empty list is logged, and the grid is emptied with no featured unit shown.
         if (PickUpUnitIDList.Count <= 0)
         {
             Debug.LogError("注目ユニットがいません");
         }
         yield return StartCoroutine(SetPickUpIconAsync());
+        if (PickUpUnitIDList.Count <= 0) yield break;
         
         // Picks one featured unit at random each time the scene starts.
         UnitId = PickUpUnitIDList[Random.Range(0, PickUpUnitIDList.Count)];

@@ -160,9 +160,8 @@ public class MonsNormal : NGDuelUnit
 			yield return StartCoroutine(loadMadan (mMyUnitData.magicBullets[0]));
 		}
 		
-		// Every branch is gated on mwPrefab, so magic bullets only spawn when mwPrefab is also
-		// set.
-		if (null != mwPrefab) {  // 飛び道具
+		// Projectiles need mwPrefab and magic bullets mMadanPrefab.
+		if (null != mwPrefab || null != mMadanPrefab) {  // 飛び道具
 			if(weaponKind == '4' || weaponKind == '3' || weaponKind == '2') {
 				if(weaponKind == '3' || weaponKind == '2') {
 					// These coroutines are started without waiting, so this method returns while
@@ -171,7 +170,7 @@ public class MonsNormal : NGDuelUnit
 				} else {
 					StartCoroutine(arrowAttackSubEffect(0.0f));
 				}
-			} else {
+			} else if (null != mMadanPrefab) {
 				GameObject gmw = Instantiate(mMadanPrefab) as GameObject;
 				MagicBullet mb = gmw.GetComponentInChildren<MagicBullet>();
 				mb.transform.position = muzzle.position;

@@ -9,7 +9,7 @@ public static class ToNarrow
   /// Pairs with hankaku by position and must hold distinct characters, or building the dictionary
   /// throws.
   /// </summary>
-  static readonly string zenkaku = "０１２３４５６７８９ａｂｃｄｅｆｇｈｉｊｋｌｍｎｏｐｑｒｓｔｕｖｗｘｙｚＡＢＣＤＥＦＧＨＩＪＫＬＭＮＯＰＱＲＳＴＵＶＷＸＹＺ！”＃＄％＆’（）ー＝＾〜￥｜＠｀「｛；＋：＊」｝，＜．＞／？＿";
+  static readonly string zenkaku = "０１２３４５６７８９ａｂｃｄｅｆｇｈｉｊｋｌｍｎｏｐｑｒｓｔｕｖｗｘｙｚＡＢＣＤＥＦＧＨＩＪＫＬＭＮＯＰＱＲＳＴＵＶＷＸＹＺ！”＃＄％＆’（）－＝＾〜￥｜＠｀「｛；＋：＊」｝，＜．＞／？＿";
 
   // 全角→半角の一括マッピングを用意する
   static readonly Dictionary<char, char> narrowNumberDic

@@ -103,6 +103,16 @@ public class AiTests : GameTest
     }
 
     [Fact]
+    public void ChangeBattleWithNoBattleManagerLoadsTheFirstStage()
+    {
+        Object.Destroy(Singleton<NGBattleManager>.GetInstance());
+        Engine.Tick();
+        Host.Press("change battle");
+
+        Assert.Contains("label: -- 草原(1) 5 x 5  5 vs 2", GUI.Drawn);
+    }
+
+    [Fact]
     public void DeckResetPutsSixCopiesOfTheFirstUnitWithTheFirstEnemysStatsOnTheField()
     {
         Host.Press("Deck Reset");

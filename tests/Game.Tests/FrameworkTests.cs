@@ -128,7 +128,7 @@ public class FrameworkTests : GameTest
     [Fact]
     public void WidthConversionsMapDigitsAndLetters()
     {
-        Assert.Equal("AB1-x", ToNarrow.ToNarrowString("ＡＢ１ーx"));
+        Assert.Equal("AB1-x ゲーム", ToNarrow.ToNarrowString("ＡＢ１－x ゲーム"));
         Assert.Null(ToNarrow.ToNarrowString(null));
         Assert.Equal("-１２", (-12).ToLargeNumberText());
     }

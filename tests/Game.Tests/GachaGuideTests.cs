@@ -77,6 +77,16 @@ public class GachaGuideTests : GameTest
     }
 
     [Fact]
+    public void AModuleWithNoFeaturedUnitShowsNoPickupIcons()
+    {
+        SMManager.Get<GachaModule[]>()[0].newentity = new GachaModuleNewentity[0];
+        OpenFeatured();
+
+        Assert.Equal("gacha006_7", Scenes.sceneName);
+        Assert.Empty(Scene.Find("Grid").Cast<Transform>());
+    }
+
+    [Fact]
     public void ASkillIconOpensTheDialogOfItsSkillWithOneHandlerAfterTheUnitIsSwitched()
     {
         var menu = OpenFeatured();
