@@ -10,7 +10,7 @@ public class GrowthPushIOS
 	/// <summary>
 	/// Arguments are ignored, so no service starts and invalid IDs raise no error.
 	/// </summary>
-	public static void Initialize(int applicationID, string secrect, GrowthPush.Environment environment, bool debug)
+	public static void Initialize(int applicationID, string secret, GrowthPush.Environment environment, bool debug)
 	{
 	}
 	
