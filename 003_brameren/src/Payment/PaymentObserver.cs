@@ -114,7 +114,7 @@ namespace brameren.Payment
 
         protected void __PaymentKit__OnPurchaseFinished(string isSuccess) {
             // Any string other than "success" counts as a failure.
-            PaymentKit.EventListener.OnPurchaseFinished(isSuccess == "success" ? true : false);
+            PaymentKit.EventListener.OnPurchaseFinished(isSuccess == "success");
         }
 
         protected void __PaymentKit__OnPurchaseSucceeded(string intptr) {
