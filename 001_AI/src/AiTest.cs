@@ -158,12 +158,12 @@ public class AiTest : MonoBehaviour
         var currentAiUnit = render.GetCurrentAiUnit();
         if (currentAiUnit != null)
         {
-            var pus = env.core.playerActionUnits.value;
-            var eus = env.core.enemyActionUnits.value;
+            var playerUnits = env.core.playerActionUnits.value;
+            var enemyUnits = env.core.enemyActionUnits.value;
             // The AI is given the same side's units as the selected one, player or enemy.
-            var pc = pus.Contains(currentAiUnit.unitPosition);
-            var utc = FindObjectOfType<NGBattleAIManager>();
-            utc.ai.initUnits(pc ? pus : eus);
+            var isPlayer = playerUnits.Contains(currentAiUnit.unitPosition);
+            var aiManager = FindObjectOfType<NGBattleAIManager>();
+            aiManager.ai.initUnits(isPlayer ? playerUnits : enemyUnits);
             env.setCurrentUnit_(currentAiUnit.unitPosition.unit);
         }
         
@@ -172,8 +172,8 @@ public class AiTest : MonoBehaviour
 
     private void changeAI(IAIAlgorithm aiType)
     {
-        var AI = FindObjectOfType<BasicAI>();
-        AI.aiLogic.algorithm = aiType;
+        var basicAI = FindObjectOfType<BasicAI>();
+        basicAI.aiLogic.algorithm = aiType;
         algorithm = aiType;
         // The new algorithm is applied to the live BasicAI and then initialised against the
         // current core.
