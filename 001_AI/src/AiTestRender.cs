@@ -393,12 +393,12 @@ public class AiTestRender
 		// writeBattlePanel puts no newline before the attack score of an empty cell.
 		var panels = new string[panelWidth * panelHeight];
 		
-		foreach (var panel in aiUnitPositions)
+		foreach (var aiUnit in aiUnitPositions)
 		{
-			var unit = panel.unitPosition.unit;
+			var unit = aiUnit.unitPosition.unit;
 			if (unit.hp > 0)
 			{
-				panels[panelIndex(panel)] = showId(unit);
+				panels[panelIndex(aiUnit)] = showId(unit);
 			}
 		}
 
@@ -406,8 +406,8 @@ public class AiTestRender
 
 		if (selectAiUnit != null)
 		{
-			var panel = BattleFuncs.createMovePanels(selectAiUnit.row, selectAiUnit.column, selectAiUnit.unitPosition.unit.parameter.Move, selectAiUnit.unitPosition.unit, null);
-			completePanels = BattleFuncs.moveCompletePanels(panel, selectAiUnit.unitPosition.unit);
+			var movePanels = BattleFuncs.createMovePanels(selectAiUnit.row, selectAiUnit.column, selectAiUnit.unitPosition.unit.parameter.Move, selectAiUnit.unitPosition.unit, null);
+			completePanels = BattleFuncs.moveCompletePanels(movePanels, selectAiUnit.unitPosition.unit);
 
 			// パネルに移動可能パネルの情報を追加
 			writeCompletePanel(panels, completePanels);
@@ -434,14 +434,12 @@ public class AiTestRender
 			return "-- units(none)";
 		}
 
-		var allies = string.Join("\n", new[]{
+		return string.Join("\n", new[]{
 			"-- units(ai)",
 			showUnit(aiAttackers),
 			"-- units(not ai)",
 			showUnit(aiDefenders)
 		});
-
-		return allies;
 	}
 
 	/// <summary>
