@@ -41,12 +41,12 @@ public partial class Gacha0067Scene : NGSceneBase
             PickUpUnitIDList.Clear(); 
         }
 
-        foreach (SM.GachaModuleNewentity newentitie in gachaModule.newentity)
+        foreach (SM.GachaModuleNewentity entity in gachaModule.newentity)
         {
             // Only entries of reward type 1 become featured units.
-            if (newentitie.reward_type_id == 1)
+            if (entity.reward_type_id == (int)MasterDataTable.CommonRewardType.unit)
             {
-                PickUpUnitIDList.Add((int)newentitie.reward_id);
+                PickUpUnitIDList.Add(entity.reward_id);
             }
         }
         // An empty list is logged, and the grid is emptied with no featured unit shown.
@@ -59,8 +59,7 @@ public partial class Gacha0067Scene : NGSceneBase
         
         // Picks one featured unit at random each time the scene starts.
         UnitId = PickUpUnitIDList[Random.Range(0, PickUpUnitIDList.Count)];
-        var id = UnitId;
-        yield return StartCoroutine(Menu.Set(id));
+        yield return StartCoroutine(Menu.Set(UnitId));
         yield break;
     }
 
