@@ -19,7 +19,7 @@ public class Gacha0069Scene : NGSceneBase {
         yield return onStartSceneAsync(gachaModule[0], gacha_id);
     }
 
-    public IEnumerator onStartSceneAsync(GachaModule gm, int num)
+    public IEnumerator onStartSceneAsync(GachaModule gm, int gachaIndex)
     {
         GachaModuleDecks gmd = null;
 
@@ -27,9 +27,9 @@ public class Gacha0069Scene : NGSceneBase {
         // wins. If none match, gmd stays null.
         foreach (var deck in gm.decks)
         {
-            if (deck.id == gm.gacha[num].deck_id)
+            if (deck.id == gm.gacha[gachaIndex].deck_id)
             {
-                Debug.LogWarning(gm.gacha[num].deck_id);
+                Debug.LogWarning(gm.gacha[gachaIndex].deck_id);
                 gmd = deck;
             }
         }
@@ -37,7 +37,7 @@ public class Gacha0069Scene : NGSceneBase {
         // Keeps only entries whose reward_type_id is 1 and maps them to unit master data by
         // reward_id.
         var units = gmd.entities
-        .Where(x => x.reward_type_id == 1)
+        .Where(x => x.reward_type_id == (int)MasterDataTable.CommonRewardType.unit)
         .Select(x => MasterData.UnitUnit[x.reward_id]);
 
         // rarity.index 2, 3 and 4 correspond to star 3, 4 and 5.
