@@ -111,17 +111,17 @@ public class Gacha0069Menu : Gacha0069MenuBase {
         indicator.destroyParts(true);
 
         // ユニットの個数を求める
-        int raritys = units.Length;
+        int unitCount = units.Length;
         // Pages run from 0 to (units.Length - 1) / 10 inclusive. With 25 units that gives 3 pages at
         // offsets 0, 10 and 20. With 20 units it gives 2 pages; with none, one empty page.
-        int page = (raritys - 1) / PAGE_COUNT;
+        int page = (unitCount - 1) / PAGE_COUNT;
         for (int i = 0; i <= page; i++)
         {
 
             var indexCount = i * PAGE_COUNT;
             // Each page gets at most 10 units from its offset, so with 25 units the counts are
             // 10, 10 and 5.
-            var currentCount = Math.Min(PAGE_COUNT, raritys - indexCount);
+            var currentCount = Math.Min(PAGE_COUNT, unitCount - indexCount);
 
 			var pageUnits = new MasterDataTable.UnitUnit[currentCount];
 
@@ -139,37 +139,37 @@ public class Gacha0069Menu : Gacha0069MenuBase {
         indicator.resetScrollView();
         indicator.setItemPosition(0);
 
-        yield return InitRarity(raritys, rarityNum);
+        yield return InitRarity(unitCount, rarityNum);
     }
 
     /// <summary>
     /// Writes the unit count into the label for rarityNum 1 to 3. Any other value, including 0,
     /// writes nothing.
     /// </summary>
-    public IEnumerator InitRarity(int units, int count)
+    public IEnumerator InitRarity(int unitCount, int rarityNum)
     {
 
-        if (count == 1) {
-            TxtDescription08.SetTextLargeNumber(units.ToString());
-        } else if (count == 2) {
-            TxtDescription05.SetTextLargeNumber(units.ToString());
-        } else if (count == 3) {
-            TxtDescription02.SetTextLargeNumber(units.ToString());
+        if (rarityNum == 1) {
+            TxtDescription08.SetTextLargeNumber(unitCount.ToString());
+        } else if (rarityNum == 2) {
+            TxtDescription05.SetTextLargeNumber(unitCount.ToString());
+        } else if (rarityNum == 3) {
+            TxtDescription02.SetTextLargeNumber(unitCount.ToString());
         }
         yield break;
     }
     /// <summary>
-    /// Shows a probability as "f%" in the label of its rarity, 0 to 2 for star 3 to 5. Other values
-    /// are ignored.
+    /// Shows a probability as "probability%" in the label of its rarity, 0 to 2 for star 3 to 5.
+    /// Other values are ignored.
     /// </summary>
-    public IEnumerator InitPercentage(float f, int count)
+    public IEnumerator InitPercentage(float probability, int rarity)
     {
-        var percentage = f.ToString() + "%";
-        if (count == 0) {
+        var percentage = probability.ToString() + "%";
+        if (rarity == 0) {
             TxtDescription09.SetTextLargeNumber(percentage);
-        } else if (count == 1) {
+        } else if (rarity == 1) {
             TxtDescription06.SetTextLargeNumber(percentage);
-        } else if (count == 2) {
+        } else if (rarity == 2) {
             TxtDescription03.SetTextLargeNumber(percentage);
         }
         yield break;
