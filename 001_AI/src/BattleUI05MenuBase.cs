@@ -40,10 +40,10 @@ public class BattleUI05MenuBase : NGMenuBase
     /// </summary>
     public GameObject OpenPopup(GameObject original)
     {
-        GameObject obj = Singleton<PopupManager>.GetInstance().open(original);
-        TweenAlpha alpha = obj.transform.parent.Find("Popup Mask").gameObject.GetComponent<TweenAlpha>();
+        GameObject popup = Singleton<PopupManager>.GetInstance().open(original);
+        TweenAlpha alpha = popup.transform.parent.Find("Popup Mask").gameObject.GetComponent<TweenAlpha>();
         alpha.to = 0.75f;
-        return obj;
+        return popup;
     }
 
     
@@ -60,17 +60,17 @@ public class BattleUI05MenuBase : NGMenuBase
         // matches the widget.
         var res = Screen.currentResolution;
 
-        GameObject obj = new GameObject("touch object");
+        GameObject touchObject = new GameObject("touch object");
         // Defaults to this menu's transform when no parent is given.
-        obj.transform.parent = parent ?? this.transform;
+        touchObject.transform.parent = parent ?? this.transform;
 
-        UIWidget widget = obj.AddComponent<UIWidget>();
+        UIWidget widget = touchObject.AddComponent<UIWidget>();
         // Depth 1000 keeps it above widgets of lower depth so it catches the tap.
         widget.depth = 1000;
         widget.width = res.height;
         widget.height = res.width;
 
-        BoxCollider collider = obj.AddComponent<BoxCollider>();
+        BoxCollider collider = touchObject.AddComponent<BoxCollider>();
         collider.isTrigger = true;
         collider.size = new Vector3()
         {
@@ -79,12 +79,12 @@ public class BattleUI05MenuBase : NGMenuBase
             z = 1f,
         };
 
-        UIButton ui_button = obj.AddComponent<UIButton>();
+        UIButton ui_button = touchObject.AddComponent<UIButton>();
         // A null tween target stops the button from tinting anything on press.
         ui_button.tweenTarget = null;
         EventDelegate.Add(ui_button.onClick, callback);
 
-        return obj;
+        return touchObject;
     }
 
     #endregion
