@@ -115,10 +115,10 @@ namespace GameCore
 		/// <summary>
 		/// Operands joined left to right by the given operators: "8 - 2 - 1" is (8 - 2) - 1.
 		/// </summary>
-		private INode Binary( Func<INode> operand, params string[] operands )
+		private INode Binary( Func<INode> operand, params string[] operators )
 		{
 			INode left = operand();
-			while ( Array.IndexOf( operands, Peek() ) >= 0 )
+			while ( Array.IndexOf( operators, Peek() ) >= 0 )
 			{
 				string op = tokens[ pos++ ];
 				left = new Tree( op, left, operand() );
