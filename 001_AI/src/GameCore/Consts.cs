@@ -245,13 +245,13 @@ public class Consts
 
 				// A field that exists but is not a Dictionary<string, string> casts to null and is
 				// reported here instead of throwing.
-				var obj = field.GetValue( this ) as Dictionary<string, string>;
-				if ( obj == null ) {
+				var dictionary = field.GetValue( this ) as Dictionary<string, string>;
+				if ( dictionary == null ) {
 					Debug.LogError( "consts cast Dictionary<string, string> is null. name=" + name );
 					continue;
 				}
 				var key = names.Last();
-				obj[key] = record.description;
+				dictionary[key] = record.description;
 			}
 			else
 			{
