@@ -168,30 +168,30 @@ public class CalcUnitParameter
 	}
 
 	/// <summary> 防御側無しで戦闘の能力値計算 </summary>
-	public static	CalcUnitParameter.BattleParameter CalcBattleParameter(UnitParameter attack, MasterDataTable.BattleLandform attackPanel, GearGear attackWepon, BE.MagicBullet magicBullet)
+	public static	CalcUnitParameter.BattleParameter CalcBattleParameter(UnitParameter attack, MasterDataTable.BattleLandform attackPanel, GearGear attackWeapon, BE.MagicBullet magicBullet)
 	{
-		return CalcBattleParameter(attack, CalcUnitParameter.UnitParameter.Zero, attackPanel, null, attackWepon, null, magicBullet);
+		return CalcBattleParameter(attack, CalcUnitParameter.UnitParameter.Zero, attackPanel, null, attackWeapon, null, magicBullet);
 	}
 
 	/// <summary> 戦闘の攻防の能力値計算 </summary>
-	public static	CalcUnitParameter.BattleParameter CalcBattleParameter(UnitParameter attack, UnitParameter defense, MasterDataTable.BattleLandform attackPanel, MasterDataTable.BattleLandform defensePanel, GearGear attackWepon, GearGear defenseWepon, BE.MagicBullet magicBullet)
+	public static	CalcUnitParameter.BattleParameter CalcBattleParameter(UnitParameter attack, UnitParameter defense, MasterDataTable.BattleLandform attackPanel, MasterDataTable.BattleLandform defensePanel, GearGear attackWeapon, GearGear defenseWeapon, BE.MagicBullet magicBullet)
 	{
 		// The sum starts from Zero and adds every entry of the array, so the numeric fields don't
 		// depend on order. Name still grows in array order, joined by "__".
-		return CalcBattleParameters(attack, defense, attackPanel, defensePanel, attackWepon, defenseWepon, magicBullet).Aggregate(BattleParameter.Zero, (a, b) => a + b);
+		return CalcBattleParameters(attack, defense, attackPanel, defensePanel, attackWeapon, defenseWeapon, magicBullet).Aggregate(BattleParameter.Zero, (a, b) => a + b);
 	}
 
 	/// <summary> 戦闘の攻防の能力値計算(能力・武器・地形・特殊攻撃・相性・熟練度・援護の順) </summary>
-	public static	CalcUnitParameter.BattleParameter[] CalcBattleParameters(UnitParameter attack, UnitParameter defense, MasterDataTable.BattleLandform attackPanel, MasterDataTable.BattleLandform defensePanel, GearGear attackWepon, GearGear defenseWepon, BE.MagicBullet magicBullet = null)
+	public static	CalcUnitParameter.BattleParameter[] CalcBattleParameters(UnitParameter attack, UnitParameter defense, MasterDataTable.BattleLandform attackPanel, MasterDataTable.BattleLandform defensePanel, GearGear attackWeapon, GearGear defenseWeapon, BE.MagicBullet magicBullet = null)
 	{
 		// Hit and evasion use integer division. With Dex 10 and Luk 4, hit is (10*3+4)/2 = 17.
 		// Critical is Dex/2 (10→5), and critical evasion is Luk itself.
 		var abi = new BattleParameter(attack.Name + "_VS_" + defense.Name, attack.Str, attack.Vit, attack.Int, attack.Men, (attack.Dex * 3 + attack.Luk)/2, (attack.Agi * 3 + attack.Luk)/2, attack.Dex / 2, attack.Luk);
-		var aw = Gear(attackWepon, magicBullet);
+		var aw = Gear(attackWeapon, magicBullet);
 		var ap = Panel(attackPanel);
 
-		var s = SpecialAttack(attack, defense, attackWepon, defenseWepon);
-		var c = Compatibility(attackWepon, defenseWepon);
+		var s = SpecialAttack(attack, defense, attackWeapon, defenseWeapon);
+		var c = Compatibility(attackWeapon, defenseWeapon);
 		var p = Proficiency();
 		var ds = DuelSupport();
 
