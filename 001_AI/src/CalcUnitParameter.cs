@@ -427,7 +427,7 @@ public class CalcUnitParameter
 		public static CalcUnitParameter.NonBattleParameter FromPlayerFriendWithGearParameter(PlayerFriend playerFriend, GearParameter gearParameter)
 		{
 			var u = playerFriend.leader_unit;
-			var col = u.ProficiencyIncr;
+			var undp = u.ProficiencyIncr;
 
 			var p = new CalcUnitParameter.NonBattleParameter();
 			p.Hp = u.total_hp + gearParameter.Hp;
@@ -471,13 +471,13 @@ public class CalcUnitParameter
 				power = gearParameter.Power;
 			}
 
-			p.PhysicalAttack = p.Strength + power + col.physical_attack;
+			p.PhysicalAttack = p.Strength + power + undp.physical_attack;
 			p.PhysicalDefense = p.Vitality + gearParameter.PhysicalDefense;
-			p.MagicAttack = p.Intelligence + u.MinMagicBulletPower + magicPower + col.magic_attack;
+			p.MagicAttack = p.Intelligence + u.MinMagicBulletPower + magicPower + undp.magic_attack;
 			p.MagicDefense = p.Mind + gearParameter.MagicDefense;
-			p.Hit = ((p.Dexterity * 3 + p.Luck) / 2) + gearParameter.Hit + col.hit;
+			p.Hit = ((p.Dexterity * 3 + p.Luck) / 2) + gearParameter.Hit + undp.hit;
 			p.Critical = (p.Dexterity / 2) + gearParameter.Critical;
-			p.Evasion = ((p.Agility * 3 + p.Luck) / 2) + gearParameter.Evasion + col.evasion;
+			p.Evasion = ((p.Agility * 3 + p.Luck) / 2) + gearParameter.Evasion + undp.evasion;
 			p.Combat = p.PhysicalAttack + p.PhysicalDefense + p.MagicAttack + p.MagicDefense + ((p.Hit + p.Critical + p.Evasion) / 2) + p.Hp;
 
 			return p;
