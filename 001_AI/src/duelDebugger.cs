@@ -677,10 +677,10 @@ public class duelDebugger : NGSceneBase
 
         GUI.skin.button.alignment = UnityEngine.TextAnchor.MiddleLeft;
         
-        var visiableRect = new Rect(0, 0, Screen.width, Screen.height);
+        var visibleRect = new Rect(0, 0, Screen.width, Screen.height);
         var scrollRect = new Rect(0, 0, Screen.width, Screen.height * 3);
         
-        scrollPos = GUI.BeginScrollView(visiableRect, scrollPos, scrollRect);
+        scrollPos = GUI.BeginScrollView(visibleRect, scrollPos, scrollRect);
         GUI.skin.button.fontSize = 24;
         GUI.skin.label.fontSize = 24;
         GUI.skin.toggle.fontSize = 24;
@@ -1241,10 +1241,10 @@ public class duelDebugger : NGSceneBase
             // list that toBeUnit set.
             if ((attackGear.kind_GearKind == 5) || (attackGear.kind_GearKind == 6))
             {
-                var defmb = new GameCore.BL.MagicBullet[1];
-			defmb[0] = new GameCore.BL.MagicBullet();
-            	defmb[0].skillId = attackerMB.ID;
-                duelResult.attack.magicBullets = defmb;
+                var magicBullets = new GameCore.BL.MagicBullet[1];
+			magicBullets[0] = new GameCore.BL.MagicBullet();
+            	magicBullets[0].skillId = attackerMB.ID;
+                duelResult.attack.magicBullets = magicBullets;
             }
 
         yield return toBeUnit(selectDefense.Value ().ID, null, defenseGear, false, null);
@@ -1253,10 +1253,10 @@ public class duelDebugger : NGSceneBase
         yield return toBeUnit(selectDefense.Value ().ID, defense, defenseGear, false, defenseSkills.ToArray ());
             if ((defenseGear.kind_GearKind == 5) || (defenseGear.kind_GearKind == 6))
             {
-                var defmb = new GameCore.BL.MagicBullet[1];
-			defmb[0] = new GameCore.BL.MagicBullet();
-            	defmb[0].skillId = defenderMB.ID;
-                duelResult.defense.magicBullets = defmb;
+                var magicBullets = new GameCore.BL.MagicBullet[1];
+			magicBullets[0] = new GameCore.BL.MagicBullet();
+            	magicBullets[0].skillId = defenderMB.ID;
+                duelResult.defense.magicBullets = magicBullets;
             }
 
         // toBeUnit may replace playerUnit with a copy of another unit, so the selected IDs are
