@@ -332,13 +332,13 @@ public class duelDebugger : NGSceneBase
 
         selectAttackMB = new GUISelectBox<Master.BattleskillSkill>(
 			"攻撃者魔弾",
-			skillList.Where(x => x.skill_type_BattleskillSkillType == 5).ToArray(),
+			skillList.Where(x => x.skill_type == Master.BattleskillSkillType.magic).ToArray(),
 			x => x.name
         );
 
         selectDefenceMB =  new GUISelectBox<Master.BattleskillSkill>(
 			"防御者魔弾",
-			skillList.Where(x => x.skill_type_BattleskillSkillType == 5).ToArray(),
+			skillList.Where(x => x.skill_type == Master.BattleskillSkillType.magic).ToArray(),
 			x => x.name
         );
 
@@ -579,7 +579,7 @@ public class duelDebugger : NGSceneBase
                     .First();
             var item = new PlayerItem();
             item.entity_id = gear.ID;
-            item._entity_type = 3;
+            item._entity_type = (int)MasterDataTable.CommonRewardType.gear;
             item.for_battle = true;
             item.gear_level = 1;
             item.favorite = false;
