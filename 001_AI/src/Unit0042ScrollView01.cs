@@ -98,7 +98,7 @@ public class Unit0042ScrollView01 : Unit0042ScrollViewBase
         {
             // Gives 0 when val is 0 or less, so a negative value never shrinks the gauge below
             // zero. A max of 0 with a positive val would divide by zero.
-            Func<int, int, float> fn2 = (val, max) => (val > 0 ? (float)val / max : 0f);
+            Func<int, int, float> fillRatio = (val, max) => (val > 0 ? (float)val / max : 0f);
 
             // Example: exp 30 and exp_next 70 give expMax 99 and a fill of 30/99 ≈ 0.30.
             int expMax = playerUnit.exp_next + playerUnit.exp - 1;  //次のレベルまでの経験値
@@ -110,7 +110,7 @@ public class Unit0042ScrollView01 : Unit0042ScrollViewBase
             // This scales the full width, so calling Init twice on the same panel fills the gauge
             // the same way.
             if (lvGaugeWidth == 0) lvGaugeWidth = lvGauge.width;
-            lvGauge.width = (int)(lvGaugeWidth * fn2(exp, expMax));
+            lvGauge.width = (int)(lvGaugeWidth * fillRatio(exp, expMax));
 
             NonBattleParameter param = NonBattleParameter.FromPlayerUnit(playerUnit);
 
