@@ -47,14 +47,14 @@ public class Unit04KiheiSpear : NGDuelUnit {
 	/// </summary>
 	IEnumerator loadVehichle (MasterDataTable.UnitUnit unit)
 	{
-		Future<GameObject> fs = unit.LoadModelDuelVehicle ();
-		IEnumerator wait = fs.Wait ();
+		Future<GameObject> vehicleF = unit.LoadModelDuelVehicle ();
+		IEnumerator wait = vehicleF.Wait ();
 		while (wait.MoveNext ())
 		{
 			yield return wait.Current;
 		}
 		// Only read after the wait loop ends, so the result is complete by then.
-		mVehiclePrefab = fs.Result; 
+		mVehiclePrefab = vehicleF.Result; 
 	}
 
 	/// <summary>
