@@ -13,8 +13,7 @@ public class Transfer012811Scene : NGSceneBase
     /// </summary>
     public IEnumerator onStartSceneAsync()
     {
-        var time = DateTime.Now;
-        menu.ChangeDescription(time);
+        menu.ChangeDescription(DateTime.Now);
         yield break;
     }
 }

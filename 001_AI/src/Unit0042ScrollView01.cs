@@ -164,10 +164,8 @@ public class Unit0042ScrollView01 : Unit0042ScrollViewBase
                 yield return loading.Current;
             }
 
-            GameObject model = fModel.Result;
-
             // Cloned under dir_3DModel, so the model is placed at the panel's anchor.
-            this.ui_3DModel = model.Clone(this.dir_3DModel.transform).GetComponent<UI3DModel>();
+            this.ui_3DModel = fModel.Result.Clone(this.dir_3DModel.transform).GetComponent<UI3DModel>();
         }
         // The scale is set before Unit runs, on every call, including when the model was reused.
         ui_3DModel.SetScale = 220f;

@@ -1141,8 +1141,7 @@ public class duelDebugger : NGSceneBase
         GUILayout.Label(label, GUILayout.Width(60));
         foreach (var x in xs)
         {
-            var s = string.Format("{0,4}", x.ToString());
-            GUILayout.Label(s, GUILayout.Width(50));
+            GUILayout.Label(string.Format("{0,4}", x.ToString()), GUILayout.Width(50));
         }
         GUILayout.EndHorizontal();
     }
