@@ -426,9 +426,9 @@ public class Startup000142Menu : Startup000142MenuBase
         isVoice = true;
     }
 
-    IEnumerator SetIcons(GameObject obj, bool b = false, bool c = false)
+    IEnumerator SetIcons(GameObject listBase, bool isNew = false, bool c = false)
     {
-        Startup000142BonusIcon icon = obj.GetComponent<Startup000142BonusIcon>();
+        Startup000142BonusIcon icon = listBase.GetComponent<Startup000142BonusIcon>();
 
         // The calendar always has ten slots, so master data must hold rows numbered 1 to 10 for
         // this bonus.
@@ -436,26 +436,26 @@ public class Startup000142Menu : Startup000142MenuBase
         {
             // Slot index i is zero-based while reward numbers start at 1, e.g. slot 0 shows reward
             // number 1.
-            int num = i;
-            num++;
+            int rewardNumber = i;
+            rewardNumber++;
 
             var reward_data = MasterData.LoginbonusRewardList
                 .Where(x => x.loginbonus == loginBonus.loginbonus)
-                .Where(x => x.number == num)
+                .Where(x => x.number == rewardNumber)
                 .First();
 
-            MasterDataTable.CommonRewardType ram = reward_data.reward_type;
+            MasterDataTable.CommonRewardType rewardType = reward_data.reward_type;
             int id = reward_data.reward_id;
             int value = reward_data.reward_quantity;
 
             IEnumerator e;
 
-            switch (ram)
+            switch (rewardType)
             {
                 //ユニット
                 case MasterDataTable.CommonRewardType.unit:
                     MasterDataTable.UnitUnit unit = MasterData.UnitUnit[id];
-                    e = icon.SetUnit(unit, i, b);
+                    e = icon.SetUnit(unit, i, isNew);
                     while (e.MoveNext())
                     {
                         yield return e.Current;
@@ -465,7 +465,7 @@ public class Startup000142Menu : Startup000142MenuBase
                 //サプライ
                 case MasterDataTable.CommonRewardType.supply:
                     MasterDataTable.SupplySupply supply = MasterData.SupplySupply[id];
-                    e = icon.SetSupply(supply, i, value, b);
+                    e = icon.SetSupply(supply, i, value, isNew);
                     while (e.MoveNext())
                     {
                         yield return e.Current;
@@ -475,7 +475,7 @@ public class Startup000142Menu : Startup000142MenuBase
                 //装備品
                 case MasterDataTable.CommonRewardType.gear:
                     MasterDataTable.GearGear gear = MasterData.GearGear[id];
-                    e = icon.SetGear(gear, i, b);
+                    e = icon.SetGear(gear, i, isNew);
                     while (e.MoveNext())
                     {
                         yield return e.Current;
@@ -498,7 +498,7 @@ public class Startup000142Menu : Startup000142MenuBase
                 case MasterDataTable.CommonRewardType.deck:
                 // Every other reward type, including unknown ones, falls back to the generic icon.
                 default:
-                    e = icon.SetItem(i, ram, value, b);
+                    e = icon.SetItem(i, rewardType, value, isNew);
                     while (e.MoveNext())
                     {
                         yield return e.Current;
