@@ -573,9 +573,9 @@ public class Startup000142Menu : Startup000142MenuBase
         Singleton<NGSoundManager>.GetInstance().playSE("SE_1033");
     }
 
-    void SetStamp(bool b = false)
+    void SetStamp(bool atOnce = false)
     {
-        if (!b)
+        if (!atOnce)
         {
             if (count < loginTotalDay - 1)
             {
