@@ -283,8 +283,7 @@ public class Startup000142Menu : Startup000142MenuBase
         // page.
         loginTotalDay = loginBonus.login_days;
 
-        UI2DSprite t = fade.GetComponent<UI2DSprite>();
-        t.color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
+        fade.GetComponent<UI2DSprite>().color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
     }
 
     /// <summary>
@@ -353,8 +352,7 @@ public class Startup000142Menu : Startup000142MenuBase
         mask.FitMask();
 
         naviChara.transform.localScale = new Vector3(scale, scale, 1f);
-        UIWidget nW = naviChara.GetComponent<UIWidget>();
-        nW.depth = depth;
+        naviChara.GetComponent<UIWidget>().depth = depth;
 
         //スタンプ用アイコンセット
         if (loginTotalDay < 10)
@@ -618,8 +616,7 @@ public class Startup000142Menu : Startup000142MenuBase
             count = 0;
             // Today's stamp goes on slot loginTotalDay - 1, so loginTotalDay must be between 1 and
             // 10.
-            GameObject t = todayStamp.Clone(listIcons[loginTotalDay - 1].transform);
-            stampList.Add(t);
+            stampList.Add(todayStamp.Clone(listIcons[loginTotalDay - 1].transform));
         }
     }
 
