@@ -24,7 +24,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 	[SerializeField]
 	float scale = 0.8f;
 
-	public IEnumerator SetUnit(MasterDataTable.UnitUnit unit, int num, bool isNew = false)
+	public IEnumerator SetUnit(MasterDataTable.UnitUnit unit, int index, bool isNew = false)
 	{
 		var iconPrefabF = Res.Prefabs.UnitIcon.normal.Load<GameObject>();
 		IEnumerator e = iconPrefabF.Wait();
@@ -33,7 +33,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 			yield return e.Current;
 		}
 
-		GameObject iconPrefab = iconPrefabF.Result.Clone(Icons[num].transform);
+		GameObject iconPrefab = iconPrefabF.Result.Clone(Icons[index].transform);
 		UnitIcon unitIcon = iconPrefab.GetComponent<UnitIcon>();
 
 		yield return StartCoroutine(unitIcon.SetUnit(unit));
@@ -45,7 +45,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 
         // With isNew, slot 0 becomes the next-reward icon for the first full page, and the rest go
         // to newItemList so they can be destroyed together.
-        if (isNew && num == 0)
+        if (isNew && index == 0)
         {
             menu.newNextItem = iconPrefab;
             menu.newItemList.Add(iconPrefab);
@@ -56,7 +56,7 @@ public class Startup000142BonusIcon : MonoBehaviour
             {
                 // Icons for the current page go through setObj, which marks today's and the next
                 // day's icons.
-                setObj(iconPrefab, num);
+                setObj(iconPrefab, index);
             }
             else
             {
@@ -65,7 +65,7 @@ public class Startup000142BonusIcon : MonoBehaviour
         }
 	}
 
-	public IEnumerator SetGear(MasterDataTable.GearGear gear, int num, bool isNew = false)
+	public IEnumerator SetGear(MasterDataTable.GearGear gear, int index, bool isNew = false)
 	{
 		var iconPrefabF = Res.Prefabs.ItemIcon.prefab.Load<GameObject>();
 		IEnumerator e = iconPrefabF.Wait();
@@ -74,7 +74,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 			yield return e.Current;
 		}
 
-		GameObject iconPrefab = iconPrefabF.Result.Clone(Icons[num].transform);
+		GameObject iconPrefab = iconPrefabF.Result.Clone(Icons[index].transform);
 		ItemIcon gearIcon = iconPrefab.GetComponent<ItemIcon>();
 
 		yield return StartCoroutine(gearIcon.InitByGear(gear));
@@ -83,7 +83,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 		widget.depth = depth;
 		iconPrefab.transform.localScale = new Vector3(scale, scale, 1f);
 
-		if(isNew && num == 0)
+		if(isNew && index == 0)
 		{
 			menu.newNextItem = iconPrefab;
 			menu.newItemList.Add(iconPrefab);
@@ -92,7 +92,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 		{
 			if(!isNew)
 			{
-				setObj(iconPrefab, num);
+				setObj(iconPrefab, index);
 			}
 			else
 			{
@@ -102,7 +102,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 
 	}
 
-	public IEnumerator SetSupply(MasterDataTable.SupplySupply supply, int num, int value, bool isNew = false)
+	public IEnumerator SetSupply(MasterDataTable.SupplySupply supply, int index, int value, bool isNew = false)
 	{
 		var iconPrefabF = Res.Prefabs.ItemIcon.prefab.Load<GameObject>();
 		IEnumerator e = iconPrefabF.Wait();
@@ -111,7 +111,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 			yield return e.Current;
 		}
 
-		GameObject iconPrefab = iconPrefabF.Result.Clone(Icons[num].transform);
+		GameObject iconPrefab = iconPrefabF.Result.Clone(Icons[index].transform);
 		ItemIcon supplyIcon = iconPrefab.GetComponent<ItemIcon>();
 
 		yield return StartCoroutine(supplyIcon.InitBySupply(supply));
@@ -121,7 +121,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 		widget.depth = depth;
 		iconPrefab.transform.localScale = new Vector3(scale, scale, 1f);
 
-		if (isNew && num == 0)
+		if (isNew && index == 0)
 		{
 			menu.newNextItem = iconPrefab;
 			menu.newItemList.Add(iconPrefab);
@@ -130,7 +130,7 @@ public class Startup000142BonusIcon : MonoBehaviour
 		{
 			if(!isNew)
 			{
-				setObj(iconPrefab, num);
+				setObj(iconPrefab, index);
 			}
 			else
 			{
@@ -233,25 +233,25 @@ public class Startup000142BonusIcon : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Slot num is zero-based: num equal to loginTotalDay - 1 is today and num equal to
+	/// Slot index is zero-based: index equal to loginTotalDay - 1 is today and index equal to
 	/// loginTotalDay is the next day, e.g. on day 3 slot 2 is today and slot 3 is next.
 	/// </summary>
-	void setObj(GameObject obj, int num)
+	void setObj(GameObject icon, int index)
 	{
 		int day = menu.loginTotalDay - 1;
 
 		// On day 10 no slot matches 10, so nextItem is not set here.
-		if(menu.loginTotalDay == num)
+		if(menu.loginTotalDay == index)
 		{
-			menu.nextItem = obj;
+			menu.nextItem = icon;
 		}
-		else if(day == num)
+		else if(day == index)
 		{
-			menu.getItem = obj;
+			menu.getItem = icon;
 		}
 
 		// Every icon on this list, marked or not, is recorded so it can be destroyed later.
-		menu.itemList.Add(obj);
+		menu.itemList.Add(icon);
 	}
 
 }
