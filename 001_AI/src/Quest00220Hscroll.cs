@@ -104,21 +104,21 @@ public class Quest00220Hscroll : MonoBehaviour
         ObjWidgets.Add(clearSprite.transform.GetComponent<UIWidget>());
         ObjWidgets.Add(StageButton.transform.GetComponent<UIWidget>());
         StageNumbers = new List<UISprite>();
-        foreach(Transform StageNumber in StageNumbersParent)
+        foreach(Transform child in StageNumbersParent)
         {
-            StageNumbers.Add(StageNumber.GetComponent<UISprite>());
-            ObjWidgets.Add(StageNumber.GetComponent<UIWidget>());
+            StageNumbers.Add(child.GetComponent<UISprite>());
+            ObjWidgets.Add(child.GetComponent<UIWidget>());
         }        
     }
 
     /// <summary>
     /// Order matters: the widget lists and StageNumber must be set before InitValue reads them.
     /// </summary>
-    public IEnumerator Init(SM.PlayerExtraQuestS StageData, int num, float gridWidth,int center, Quest00220Scene scene)
+    public IEnumerator Init(SM.PlayerExtraQuestS StageData, int stageNumber, float gridWidth,int center, Quest00220Scene scene)
     {
         scene00220 = scene;
 		WidgetGetInit();
-        StageNumber = num;
+        StageNumber = stageNumber;
 		InitValue(StageData, gridWidth, center);
         ID = StageData.quest_extra_s.ID;
         // EventDelegate.Set replaces any earlier handler, so re-initialising a card leaves one
@@ -200,10 +200,10 @@ public class Quest00220Hscroll : MonoBehaviour
         float scaleSpaceValue = (defaultScale - changedScale) * changeValue;
         var changeColorValue = Color.Lerp(Color.white, Color.gray, changeValue);
         transform.localScale = new Vector3(defaultScale - scaleSpaceValue, defaultScale - scaleSpaceValue, defaultScale);
-        foreach (UIWidget obj in ObjWidgets)
+        foreach (UIWidget widget in ObjWidgets)
         {
             // Rebuilt from r, g, b alone, so alpha is always reset to 1.
-            obj.color = new Color(changeColorValue.r, changeColorValue.g, changeColorValue.b);
+            widget.color = new Color(changeColorValue.r, changeColorValue.g, changeColorValue.b);
         }
     }
 
@@ -228,21 +228,21 @@ public class Quest00220Hscroll : MonoBehaviour
     /// Acts only on a change to true, resetting the tint to white before the scale tween; anim
     /// records the state so repeated calls do not restart it.
     /// </summary>
-    public void centerAnimation(bool flag)
+    public void centerAnimation(bool isCenter)
     {
-        if (anim != flag)
+        if (anim != isCenter)
         {
-            if (flag)
+            if (isCenter)
             {
                 var changeColorValue = Color.Lerp(Color.white, Color.gray, 0);
-                foreach (UIWidget obj in ObjWidgets)
+                foreach (UIWidget widget in ObjWidgets)
                 {
-                    obj.color = new Color(changeColorValue.r, changeColorValue.g, changeColorValue.b);
+                    widget.color = new Color(changeColorValue.r, changeColorValue.g, changeColorValue.b);
                 }
                 GetComponent<TweenScale>().PlayForward();
             }
         }
-        anim = flag;
+        anim = isCenter;
     }
     public void needAPjudge(SM.PlayerExtraQuestS StageData)
     {
