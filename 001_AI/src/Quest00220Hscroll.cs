@@ -88,8 +88,7 @@ public class Quest00220Hscroll : MonoBehaviour
     
         // Assumes the direct parent carries a UIGrid; the cell width becomes the distance at which
         // the card reaches full shrink and grey.
-        var gridWidth = transform.parent.GetComponent<UIGrid>().cellWidth;
-        SpaceValue = gridWidth;
+        SpaceValue = transform.parent.GetComponent<UIGrid>().cellWidth;
     }
 
     /// <summary>
@@ -277,8 +276,7 @@ public class Quest00220Hscroll : MonoBehaviour
             var time_popup_f = Res.Prefabs.popup.popup_002_23__anim_popup01.Load<GameObject>();
             yield return time_popup_f.Wait();
 
-            var Time_popup = time_popup_f.Result;
-            Singleton<PopupManager>.GetInstance().openAlert(Time_popup);
+            Singleton<PopupManager>.GetInstance().openAlert(time_popup_f.Result);
         }
     }
     /// <summary>
@@ -321,8 +319,7 @@ public class Quest00220Hscroll : MonoBehaviour
         var ap_popup_f = Res.Prefabs.popup.popup_002_7__anim_popup01.Load<GameObject>();
         yield return ap_popup_f.Wait();
 
-        var Ap_popup = ap_popup_f.Result;
-        Singleton<PopupManager>.GetInstance().open(Ap_popup);
+        Singleton<PopupManager>.GetInstance().open(ap_popup_f.Result);
     }
     IEnumerator maxAPshortage_Popoup()
     {
