@@ -285,20 +285,20 @@ public class Quest00220Hscroll : MonoBehaviour
     /// </summary>
     public IEnumerator PopupJudge(SM.PlayerExtraQuestS StageData)
     {
-        var player_data_ = SMManager.Get<Player>();
-        if (player_data_.CheckMaxUnit())
+        var player = SMManager.Get<Player>();
+        if (player.CheckMaxUnit())
         {
             yield return StartCoroutine(PopupUtility._999_5_1(true, null));
         }
-        else if (player_data_.CheckMaxItem())
+        else if (player.CheckMaxItem())
         {
             yield return StartCoroutine(PopupUtility._999_6_1(true, null));
         }
-        else if (player_data_.ap - StageData.quest_extra_s.lost_ap < 0)
+        else if (player.ap - StageData.quest_extra_s.lost_ap < 0)
         {
             // If even full stamina cannot pay the cost, a different popup is shown than for merely
             // low current stamina.
-            if (player_data_.ap_max - StageData.quest_extra_s.lost_ap < 0)
+            if (player.ap_max - StageData.quest_extra_s.lost_ap < 0)
             {
                 //MAXAPが足りない場合
                 yield return StartCoroutine(maxAPshortage_Popoup());
@@ -308,7 +308,7 @@ public class Quest00220Hscroll : MonoBehaviour
                 yield return StartCoroutine(noAP_Popup()); 
             }
         }
-        else if (player_data_.ap - StageData.quest_extra_s.lost_ap >= 0)
+        else if (player.ap - StageData.quest_extra_s.lost_ap >= 0)
         {
             StartCoroutine(QuestTimeCompare(StageData));
         }
