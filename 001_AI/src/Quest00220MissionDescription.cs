@@ -15,7 +15,7 @@ public class Quest00220MissionDescription : MonoBehaviour {
     {
         var index = 0;
         // missions must hold at least as many entries as MissionList, or indexing throws.
-        foreach (var Mission in MissionList)
+        foreach (var entry in MissionList)
         {
             var mission = missions[index++];
 
@@ -26,7 +26,7 @@ public class Quest00220MissionDescription : MonoBehaviour {
                 .Select(x => x.mission_id)
                 .Contains(mission.ID);
 
-            yield return StartCoroutine(Mission.SetValue(
+            yield return StartCoroutine(entry.SetValue(
                 missionName: mission.name,
                 clearFlag: clearFlag,
                 rewardType: mission.entity_type,
@@ -39,9 +39,9 @@ public class Quest00220MissionDescription : MonoBehaviour {
 
     public IEnumerator LoadAnimation()
     {
-        var h = Res.Animations.mission_clear.Prefab.glitteringly.Load<GameObject>();
-        yield return h.Wait();
-        GameObject animationPrefab = h.Result;
+        var animationPrefabF = Res.Animations.mission_clear.Prefab.glitteringly.Load<GameObject>();
+        yield return animationPrefabF.Wait();
+        GameObject animationPrefab = animationPrefabF.Result;
         var anim = animationPrefab.Clone(transform);
 
         var anims = anim.transform.GetChildren().ToArray();
