@@ -44,26 +44,24 @@ public class Quest00220MissionDescriptions : MonoBehaviour {
     /// Plays only tweens in group 1; StartTweenClick does the same for group 2, so the two sets run
     /// independently.
     /// </summary>
-    public void StartTween(bool order)
+    public void StartTween(bool forward)
     {
-        var tween = GetComponents<UITweener>();
-        foreach (var one in tween)
+        foreach (var tween in GetComponents<UITweener>())
         {
-            if (one.tweenGroup == 1)
+            if (tween.tweenGroup == 1)
             {
-                one.Play(order);
+                tween.Play(forward);
             }
         }
     }
 
-    public void StartTweenClick(bool order)
+    public void StartTweenClick(bool forward)
     {
-        var tween = GetComponents<UITweener>();
-        foreach (var one in tween)
+        foreach (var tween in GetComponents<UITweener>())
         {
-            if (one.tweenGroup == 2)
+            if (tween.tweenGroup == 2)
             {
-                one.Play(order);
+                tween.Play(forward);
             }
         }
     }
