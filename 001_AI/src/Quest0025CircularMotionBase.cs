@@ -27,12 +27,12 @@ public class Quest0025CircularMotionBase : MonoBehaviour
     /// </summary>
     public virtual void SetValue()
     {
-        Transform parent = this.Director.transform;
-        Vector3 localPosition = parent.localPosition;
+        Transform director = this.Director.transform;
+        Vector3 localPosition = director.localPosition;
 
         // Vector3 is a struct, so this copies the value and changing it leaves the transform
         // unchanged.
-        Vector3 parentPos = parent.parent.localPosition; // ※Vector3構造体
+        Vector3 parentPos = director.parent.localPosition; // ※Vector3構造体
         // Adding the two local positions gives the position in the grandparent's space, but only
         // if the parent has no scale or rotation. Example: (10,0,0)+(50,20,0)=(60,20,0), and then
         // x becomes -40.
