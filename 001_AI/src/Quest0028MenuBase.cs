@@ -14,7 +14,7 @@ public class Quest0028MenuBase : NGMenuBase
     /// <summary>
     /// Ratio of the two link heights: 100/136 ≈ 0.735.
     /// </summary>
-    protected const float scale = 100F / 136.0f;
+    protected const float scale = LINK_HEIGHT / LINK_DEFHEIGHT;
 
     /// <summary>
     /// タイトルの参照を格納する変数を宣言します。
