@@ -87,13 +87,13 @@ namespace SM
 		/// </summary>
 		int advantage(PlayerUnit target)
 		{
-			var a = equippedNonShieldGearOrInitial.kind_GearKind;
-			var b = target.equippedNonShieldGearOrInitial.kind_GearKind;
-			if (a > 3 || b > 3 || a == b)
+			var kind = equippedNonShieldGearOrInitial.kind_GearKind;
+			var targetKind = target.equippedNonShieldGearOrInitial.kind_GearKind;
+			if (kind > 3 || targetKind > 3 || kind == targetKind)
 			{
 				return 0;
 			}
-			return b == a % 3 + 1 ? 1 : -1;
+			return targetKind == kind % 3 + 1 ? 1 : -1;
 		}
 
 		/// <summary>
