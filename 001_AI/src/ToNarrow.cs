@@ -13,8 +13,8 @@ public static class ToNarrow
 
   // 全角→半角の一括マッピングを用意する
   static readonly Dictionary<char, char> narrowNumberDic
-    = zenkaku.Select(hankaku, (h, z) => new { h, z })
-             .ToDictionary(x => x.h, x => x.z); 
+    = zenkaku.Select(hankaku, (z, h) => new { z, h })
+             .ToDictionary(x => x.z, x => x.h); 
 
   public static string ToNarrowString(string text)
   {
