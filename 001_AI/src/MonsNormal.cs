@@ -136,7 +136,7 @@ public class MonsNormal : NGDuelUnit
 			yield return wait.Current;
 		}
 		
-		mwPrefab = fs.Result as GameObject;
+		mwPrefab = fs.Result;
 	}
 	
 	protected override IEnumerator attackSubEffect(float wait = 0.0f)
